@@ -1,0 +1,12 @@
+namespace SELLATIX.ClientAPI.Positions
+{
+    public sealed class AggregatePositionContract : PositionContract
+    {
+        public AggregatePositionContract()
+        {
+            // Each position subclass sets its own Type here, so creating the class alone selects
+            // the aggregate kind.
+            Type = PositionTypeContract.Aggregate;
+        }
+    }
+}

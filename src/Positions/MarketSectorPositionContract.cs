@@ -1,0 +1,18 @@
+using Newtonsoft.Json;
+
+namespace SELLATIX.ClientAPI.Positions
+{
+    public sealed class MarketSectorPositionContract : PositionContract
+    {
+        public MarketSectorPositionContract()
+        {
+            Type = PositionTypeContract.MarketSector;
+        }
+
+        /// <summary>
+        /// Serialised as "marketSector"; changing this string changes the JSON key that is sent.
+        /// </summary>
+        [JsonProperty("marketSector")]
+        public string MarketSectorId { get; set; }
+    }
+}
