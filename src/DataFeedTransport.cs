@@ -11,6 +11,9 @@ namespace SELLATIX.ClientAPI
     public enum DataFeedTransport
     {
         [PublicAPI]
+        None = 0,
+
+        [PublicAPI]
         LongPolling = 1,
 
         [PublicAPI]

@@ -32,7 +32,7 @@ namespace SELLATIX.ClientAPI.LastInstrumentPrices
 		{
 			// The continuation passes the subscription through unchanged. A null ticker is
 			// forwarded as is, and the filter is always the shared empty default.
-			return feed.SubscribeAsync(listener, ticker, EmptyFilterParameters.Default).Then(subscription => subscription);
+			return feed.SubscribeAsync(listener, ticker, EmptyFilterParameters.Default).Then<ISubscription<LastInstrumentPriceContract, EmptyFilterParameters>, ISubscription<LastInstrumentPriceContract>>(subscription => subscription);
 		}
 	}
 }

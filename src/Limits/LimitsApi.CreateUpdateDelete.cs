@@ -29,7 +29,7 @@ namespace SELLATIX.ClientAPI.Limits
             => httpClient.PostAsync<CreateRequest, SetLimitResponse<LimitContract>>("/api/limits/create", new CreateRequest
             {
                 Limit = limit
-            }, cancellationToken, jsonError: true, throwOnUnsuccess: true);
+            }, cancellationToken);
     }
 
     /// <summary>
@@ -56,7 +56,7 @@ namespace SELLATIX.ClientAPI.Limits
             {
                 Id    = limit.Id,
                 Limit = limit
-            }, cancellationToken, jsonError: true, throwOnUnsuccess: true);
+            }, cancellationToken);
     }
 
     /// <summary>
@@ -78,6 +78,6 @@ namespace SELLATIX.ClientAPI.Limits
             => httpClient.PostAsync<DeleteRequest, Response.EmptyResponse>("/api/limits/delete", new DeleteRequest
             {
                 Id = id
-            }, cancellationToken, jsonError: true, throwOnUnsuccess: true);
+            }, cancellationToken);
     }
 }

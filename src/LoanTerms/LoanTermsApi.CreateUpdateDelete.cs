@@ -52,7 +52,7 @@ namespace SELLATIX.ClientAPI.LoanTerms
             => httpClient.PostAsync<CreateRequest, CreateResponse>("/api/loanTerm/create", new CreateRequest
             {
                 LoanTerm = loanTerm
-            }, cancellationToken, jsonError: true, throwOnUnsuccess: true);
+            }, cancellationToken);
     }
 
     /// <summary>
@@ -102,7 +102,7 @@ namespace SELLATIX.ClientAPI.LoanTerms
             {
                 Id           = id,
                 LoanTerm     = marketSector
-            }, cancellationToken, jsonError: true, throwOnUnsuccess: true);
+            }, cancellationToken);
         }
     }
 
@@ -129,6 +129,6 @@ namespace SELLATIX.ClientAPI.LoanTerms
             => httpClient.PostAsync<DeleteRequest, DeleteResponse>("/api/loanTerm/delete", new DeleteRequest
             {
                 Id = id
-            }, cancellationToken, jsonError: true, throwOnUnsuccess: true);
+            }, cancellationToken);
     }
 }

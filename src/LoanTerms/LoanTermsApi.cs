@@ -51,7 +51,7 @@ namespace SELLATIX.ClientAPI.LoanTerms
             => httpClient.PostAsync<GetRequest, GetResponse>("/api/loanTerm/get", new GetRequest
             {
                 Id = id
-            }, cancellationToken, jsonError: true, throwOnUnsuccess: true);
+            }, cancellationToken);
     }
 
     /// <summary>
@@ -70,6 +70,6 @@ namespace SELLATIX.ClientAPI.LoanTerms
         /// </summary>
         [PublicAPI]
         public Task<ListResponse> ListAsync(CancellationToken cancellationToken = default(CancellationToken))
-            => httpClient.PostAsync<ListResponse>("/api/loanTerm/list", cancellationToken, jsonError: true, throwOnUnsuccess: true);
+            => httpClient.PostAsync<ListResponse>("/api/loanTerm/list", cancellationToken);
     }
 }

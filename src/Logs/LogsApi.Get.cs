@@ -54,7 +54,7 @@ namespace SELLATIX.ClientAPI.Logs
             {
                 Id             = id,
                 IncludeContent = include
-            }, cancellationToken, jsonError: true, throwOnUnsuccess: true);
+            }, cancellationToken);
     }
 
     /// <summary>
@@ -92,6 +92,6 @@ namespace SELLATIX.ClientAPI.Logs
         /// </summary>
         [PublicAPI]
         public Task<LogListResponse> ListAsync(LogListRequest request = null, CancellationToken cancellationToken = default(CancellationToken))
-            => http.PostAsync<LogListRequest, LogListResponse>("/api/log/list", request ?? new LogListRequest(), cancellationToken, jsonError: true, throwOnUnsuccess: true);
+            => http.PostAsync<LogListRequest, LogListResponse>("/api/log/list", request ?? new LogListRequest(), cancellationToken);
     }
 }

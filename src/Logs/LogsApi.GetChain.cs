@@ -44,7 +44,7 @@ namespace SELLATIX.ClientAPI.Logs
             return http.PostAsync<LogChainRequest, LogChainResponse>("/api/log/chain", new LogChainRequest
             {
                 Correlation = correlationId
-            }, cancellationToken, jsonError: true, throwOnUnsuccess: true);
+            }, cancellationToken);
         }
     }
 }

@@ -69,7 +69,7 @@ namespace SELLATIX.ClientAPI.Logs
         internal Task<LogFileGroup[]> GetFilesAsync(string correlationId, CancellationToken cancellationToken = default(CancellationToken))
         {
             // Then unwraps the response so callers get the group array directly.
-            return http.PostAsync<LogFilesListResponse>("/api/log/files", cancellationToken, jsonError: true, throwOnUnsuccess: true)
+            return http.PostAsync<LogFilesListResponse>("/api/log/files", cancellationToken)
                        .Then(e => e.Files);
         }
     }

@@ -70,7 +70,7 @@ namespace SELLATIX.ClientAPI.MarketSectors
             => httpClient.PostAsync<CreateRequest, CreateResponse>("/api/marketSector/create", new CreateRequest
             {
                 MarketSector = marketSector
-            }, cancellationToken, jsonError: true, throwOnUnsuccess: true);
+            }, cancellationToken);
     }
 
     /// <summary>
@@ -120,12 +120,12 @@ namespace SELLATIX.ClientAPI.MarketSectors
         /// </summary>
         internal Task<UpdateResponse> UpdateAsync(string id, MarketSectorContract marketSector, CancellationToken cancellationToken = default(CancellationToken))
         {
-            // jsonError and throwOnUnsuccess are passed the same way on every call in this API.
+            // processErrorResponse and authorizeRequest are left at their defaults the same way on every call in this API.
             return httpClient.PostAsync<UpdateRequest, UpdateResponse>("/api/marketSector/update", new UpdateRequest
             {
                 Id           = id,
                 MarketSector = marketSector
-            }, cancellationToken, jsonError: true, throwOnUnsuccess: true);
+            }, cancellationToken);
         }
     }
 
@@ -161,6 +161,6 @@ namespace SELLATIX.ClientAPI.MarketSectors
             => httpClient.PostAsync<DeleteRequest, DeleteResponse>("/api/marketSector/delete", new DeleteRequest
             {
                 Id = id
-            }, cancellationToken, jsonError: true, throwOnUnsuccess: true);
+            }, cancellationToken);
     }
 }

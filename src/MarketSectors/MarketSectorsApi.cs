@@ -62,7 +62,7 @@ namespace SELLATIX.ClientAPI.MarketSectors
             {
                 Id              = id,
                 IncludeInactive = includeInactive
-            }, cancellationToken, jsonError: true, throwOnUnsuccess: true);
+            }, cancellationToken);
     }
 
     /// <summary>
@@ -97,6 +97,6 @@ namespace SELLATIX.ClientAPI.MarketSectors
             => httpClient.PostAsync<ListRequest, ListResponse>("/api/marketSector/list", new ListRequest
             {
                 IncludeInactive = includeInactive
-            }, cancellationToken, jsonError: true, throwOnUnsuccess: true);
+            }, cancellationToken);
     }
 }

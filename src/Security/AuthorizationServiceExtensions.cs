@@ -38,8 +38,8 @@ namespace SELLATIX.ClientAPI.Security
 					Password = password
 				},
 				cancellationToken,
-				addAccessTokenHeader: true,
-				deserializeFirst: false
+				processErrorResponse: false,
+				authorizeRequest: true
 			);
 
 			// Only the two tokens are kept; an error code from a failed reply is dropped, leaving
@@ -49,13 +49,13 @@ namespace SELLATIX.ClientAPI.Security
 
 		public static Task<AuthorizationToken> RefreshAuthorizationTokenAsync(this SellatixHttpClient http, string refreshToken, CancellationToken cancellationToken)
 		{
-			// Unlike login, this passes deserializeFirst as true.
+			// Unlike login, this passes processErrorResponse as true.
 			var task = http.PostAsync<OAuthRefreshTokenRequest, OAuthRefreshTokenResponse>(
 				RefreshTokenUri,
 				new OAuthRefreshTokenRequest(refreshToken),
 				cancellationToken,
-				addAccessTokenHeader: true,
-				deserializeFirst: true
+				processErrorResponse: true,
+				authorizeRequest: true
 			);
 
 			return task.Then(response => new AuthorizationToken(response.AccessToken, response.RefreshToken));

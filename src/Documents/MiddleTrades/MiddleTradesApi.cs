@@ -19,14 +19,13 @@ namespace SELLATIX.ClientAPI.Documents.MiddleTrades
         }
 
         /// <summary>
-        /// The revision pins the copy to one version of the source; exposeUnprocessableEntityStatus
-        /// lets the caller see a 422 result.
+        /// The revision pins the copy to one version of the source; an error result reaches the
+        /// caller as ApiErrorException.
         /// </summary>
         [PublicAPI]
         public Task<CopyDocumentResponse<MiddleTradeContract, QuoteContract>> CopyAsync(
             string id, int revision, CancellationToken cancellationToken = default(CancellationToken))
             => Http.PostAsync<CopyDocumentRequest, CopyDocumentResponse<MiddleTradeContract, QuoteContract>>(
-                MakeUrl(DocumentOperation.Copy), new CopyDocumentRequest(id, revision), cancellationToken,
-                exposeUnprocessableEntityStatus: true);
+                MakeUrl(DocumentOperation.Copy), new CopyDocumentRequest(id, revision), cancellationToken);
     }
 }

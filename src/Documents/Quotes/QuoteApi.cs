@@ -65,13 +65,13 @@ namespace SELLATIX.ClientAPI.Documents.Quotes
         /// </summary>
         internal Task<CancelLoanQuotesResponse> CancelLoanQuotesAsync(CancellationToken cancellationToken = default(CancellationToken))
             => Http.PostAsync<CancelLoanQuotesRequest, CancelLoanQuotesResponse>("/api/sysmgr/quotes/cancelloanquotes",
-                new CancelLoanQuotesRequest(), cancellationToken, exposeUnprocessableEntityStatus: true);
+                new CancelLoanQuotesRequest(), cancellationToken);
 
         /// <summary>
         /// Request for cancel for repo quote. This operation available for admin users only.
         /// </summary>
         internal Task<CancelRepoQuotesResponse> CancelRepoQuotesAsync(CancellationToken cancellationToken = default(CancellationToken))
             => Http.PostAsync<CancelRepoQuotesRequest, CancelRepoQuotesResponse>("/api/sysmgr/quotes/cancelrepoquotes",
-                new CancelRepoQuotesRequest(), cancellationToken, exposeUnprocessableEntityStatus: true);
+                new CancelRepoQuotesRequest(), cancellationToken);
     }
 }

@@ -40,7 +40,7 @@ namespace SELLATIX.ClientAPI.SettlementSchemes.Schemes
 		[PublicAPI]
 		public Task<GetResponse> GetAsync(int id, int side, CancellationToken cancellationToken = default(CancellationToken))
 		{
-            // The two trailing flags are addAccessTokenHeader and deserializeFirst, both true for
+            // The two trailing flags are processErrorResponse and authorizeRequest, both true for
             // every scheme call.
             return this.http.PostAsync<SettlementSchemeGetRequest, GetResponse>
 			(

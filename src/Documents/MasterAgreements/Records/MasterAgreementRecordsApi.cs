@@ -32,17 +32,16 @@ namespace SELLATIX.ClientAPI.Documents.MasterAgreements.Records
         public Task<CopyDocumentResponse<MasterAgreementRecordContract, MasterAgreementDraftContract>> CopyAsync(
             string id, int revision, CancellationToken cancellationToken = default(CancellationToken))
             => Http.PostAsync<CopyDocumentRequest, CopyDocumentResponse<MasterAgreementRecordContract, MasterAgreementDraftContract>>(
-                MakeUrl(DocumentOperation.Copy), new CopyDocumentRequest(id, revision), cancellationToken,
-                exposeUnprocessableEntityStatus: true);
+                MakeUrl(DocumentOperation.Copy), new CopyDocumentRequest(id, revision), cancellationToken);
 
         /// <summary>
-        /// Opens an amendment draft against one revision of the record; 422 results reach the
-        /// caller.
+        /// Opens an amendment draft against one revision of the record; error results reach the
+        /// caller as ApiErrorException.
         /// </summary>
         [PublicAPI]
         public Task<StartAmendDocumentResponse<MasterAgreementRecordContract, MasterAgreementDraftContract>> StartAmendAsync(
             string id, int revision, CancellationToken cancellationToken = default(CancellationToken))
             => Http.PostAsync<StartAmendDocumentRequest, StartAmendDocumentResponse<MasterAgreementRecordContract, MasterAgreementDraftContract>>(
-                MakeUrl(DocumentOperation.StartAmend), new StartAmendDocumentRequest(id, revision), cancellationToken, exposeUnprocessableEntityStatus: true);
+                MakeUrl(DocumentOperation.StartAmend), new StartAmendDocumentRequest(id, revision), cancellationToken);
     }
 }
