@@ -52,7 +52,7 @@ namespace SELLATIX.ClientAPI.Parties
 
         [PublicAPI]
         public Task<SearchResponse> SearchAsync(string query, PartySearchScope scope = PartySearchScope.Any, int? maxResults = null, CancellationToken cancellationToken = default(CancellationToken)) =>
-            httpClient.PostAsync<SearchRequest, SearchResponse>("/api/party/update", new SearchRequest(query, scope, maxResults), cancellationToken, true, true);
+            httpClient.PostAsync<SearchRequest, SearchResponse>("/api/party/search", new SearchRequest(query, scope, maxResults), cancellationToken, true, true);
 
         #endregion
 
