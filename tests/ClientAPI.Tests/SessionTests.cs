@@ -49,6 +49,8 @@ public sealed class SessionTests(BackEndServer server) : IClassFixture<BackEndSe
         await Assert.ThrowsAsync<InvalidOperationException>(() => connection.ReconnectFeedAsync());
         await connection.ConnectAsync();
 
+        // The stand-in takes each refresh token once, so a second refresh needs the swapped pair.
+        await connection.RefreshAccessTokenAsync();
         await connection.RefreshAccessTokenAsync();
         Assert.Equal("P1", (await connection.Parties.GetAsync("P1")).Id);
 
