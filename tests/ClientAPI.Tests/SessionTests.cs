@@ -73,6 +73,8 @@ public sealed class SessionTests(BackEndServer server) : IClassFixture<BackEndSe
     public async Task A_call_refused_as_not_authorized_drops_both_states()
     {
         var trader = await server.ConnectAsync("trader2");
+        var feedError = new TaskCompletionSource<Exception>();
+        trader.FeedError += (_, e) => feedError.TrySetResult(e.Exception);
         var admin = await server.ConnectAsync("sysadmin", system: true);
         await admin.Accounts.BlockAsync(2);
 
@@ -80,6 +82,8 @@ public sealed class SessionTests(BackEndServer server) : IClassFixture<BackEndSe
         Assert.Equal("E_NOT_AUTHORIZED", error.Error.ErrorCode);
         Assert.Equal(AuthState.Disconnected, trader.AuthState);
         Assert.Equal(SellatixConnectionState.Disconnected, trader.FeedConnectionState);
+        // The feed's next poll is refused too, and reaches the caller as a feed error.
+        await feedError.Task.WaitAsync(TimeSpan.FromSeconds(15));
     }
 
     [Fact]
