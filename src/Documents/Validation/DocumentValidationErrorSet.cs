@@ -43,6 +43,15 @@ namespace SELLATIX.ClientAPI.Documents.Validation
         }
 
         /// <summary>
+        /// Reads a set from JSON by the keys of its properties; a missing list reads as empty.
+        /// </summary>
+        [JsonConstructor]
+        private DocumentValidationErrorSet(ValidationError documentError, FieldValidationError[] fieldErrors, XmlValidationError[] xmlErrors, string xml)
+            : this(new[] { documentError }.Concat(fieldErrors ?? new FieldValidationError[0]).Concat(xmlErrors ?? new XmlValidationError[0]), xml)
+        {
+        }
+
+        /// <summary>
         /// Shared instance; Merge tests it by reference, so an equal but separate empty set is
         /// merged in full.
         /// </summary>

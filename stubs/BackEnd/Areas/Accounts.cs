@@ -38,7 +38,7 @@ public static class Accounts
             var stored = accounts.Get(id, "account");
             account["id"] = id;
             account["login"] = stored["login"];
-            account["state"] ??= stored["state"];
+            account["state"] = account.Value<string>("state") ?? stored["state"];
             return new { account = accounts.Put(account), errors = new JObject() };
         });
         b.Post("/api/account/block", c => SetState(c, "BLOCKED"));
