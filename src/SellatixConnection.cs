@@ -30,6 +30,7 @@ using SELLATIX.ClientAPI.Internal;
 using SELLATIX.ClientAPI.InstrumentClasses;
 using SELLATIX.ClientAPI.LastInstrumentPrices;
 using SELLATIX.ClientAPI.Limits;
+using SELLATIX.ClientAPI.LoanTerms;
 using SELLATIX.ClientAPI.Logs;
 using SELLATIX.ClientAPI.MarketSectors;
 using SELLATIX.ClientAPI.Parties;
@@ -69,6 +70,7 @@ namespace SELLATIX.ClientAPI
         private readonly MarketSectorsApi marketSectorsApi;
         private readonly InstrumentClassesApi instrumentClassesApi;
         private readonly InstrumentsApi instrumentApi;
+        private readonly LoanTermsApi loanTermsApi;
         private readonly PartiesApi partiesApi;
         private readonly AccountsApi accountsApi;
         private readonly PublicAccountsApi publicAccountsApi;
@@ -135,6 +137,7 @@ namespace SELLATIX.ClientAPI
             marketSectorsApi = new MarketSectorsApi(httpClient);
             instrumentClassesApi = new InstrumentClassesApi(httpClient);
             instrumentApi = new InstrumentsApi(httpClient);
+            loanTermsApi = new LoanTermsApi(httpClient);
             // Services that take the data feed can push live updates; those given only the HTTP
             // client work by request alone.
             partiesApi = new PartiesApi(httpClient, dataFeedConnection);
@@ -244,6 +247,7 @@ namespace SELLATIX.ClientAPI
         [PublicAPI] public MarketSectorsApi MarketSectors => marketSectorsApi;
         [PublicAPI] public InstrumentClassesApi InstrumentClasses => instrumentClassesApi;
         [PublicAPI] public InstrumentsApi Instruments => instrumentApi;
+        [PublicAPI] public LoanTermsApi LoanTerms => loanTermsApi;
         [PublicAPI] public PartiesApi Parties => partiesApi;
         [PublicAPI] public AccountsApi Accounts => accountsApi;
         [PublicAPI] public PublicAccountsApi PublicAccounts => publicAccountsApi;

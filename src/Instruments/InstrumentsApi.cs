@@ -78,7 +78,7 @@ namespace SELLATIX.ClientAPI.Instruments
 		public Task<CalcBondParamsResponse> CalcBondParams(CalcBondParamsRequest request, CancellationToken cancellationToken = default(CancellationToken))
 		{
 			// The request object is sent as given. This method does not check it.
-			return httpClient.PostAsync<CalcBondParamsRequest, CalcBondParamsResponse>("/api/instrument/get", request, cancellationToken);
+			return httpClient.PostAsync<CalcBondParamsRequest, CalcBondParamsResponse>("/api/instrument/calcBondParams", request, cancellationToken);
 		}
 	}
 }

@@ -1,5 +1,6 @@
 namespace SELLATIX.ClientAPI.Positions
 {
+    [PolymorphicJsonType("AggregatePosition")]
     public sealed class AggregatePositionContract : PositionContract
     {
         public AggregatePositionContract()

@@ -2,6 +2,7 @@ using Newtonsoft.Json;
 
 namespace SELLATIX.ClientAPI.Positions
 {
+    [PolymorphicJsonType("InstrumentClassPosition")]
     public sealed class InstrumentClassPositionContract : PositionContract
     {
         public InstrumentClassPositionContract()

@@ -2,6 +2,7 @@ using Newtonsoft.Json;
 
 namespace SELLATIX.ClientAPI.Positions
 {
+    [PolymorphicJsonType("InstrumentPosition")]
     public sealed class InstrumentPositionContract : PositionContract
     {
         public InstrumentPositionContract()

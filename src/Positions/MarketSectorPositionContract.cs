@@ -2,6 +2,7 @@ using Newtonsoft.Json;
 
 namespace SELLATIX.ClientAPI.Positions
 {
+    [PolymorphicJsonType("MarketSectorPosition")]
     public sealed class MarketSectorPositionContract : PositionContract
     {
         public MarketSectorPositionContract()

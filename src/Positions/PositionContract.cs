@@ -6,6 +6,7 @@ namespace SELLATIX.ClientAPI.Positions
     /// <summary>
     /// Abstract base, so positions arriving from JSON must resolve to concrete subclasses.
     /// </summary>
+    [JsonConverter(typeof(PositionContractJsonConverter))]
     public abstract class PositionContract
     {
         [JsonProperty("id")]
@@ -28,6 +29,13 @@ namespace SELLATIX.ClientAPI.Positions
 
         [JsonProperty("notCount")]
         public bool NotCount { get; set; }
+
+        /// <summary>
+        /// Picks the concrete class from the PolymorphicJsonType name each subclass carries.
+        /// </summary>
+        private sealed class PositionContractJsonConverter : PolymorphicJsonConverter<PositionContract>
+        {
+        }
     }
 
 }

@@ -2,6 +2,7 @@ using Newtonsoft.Json;
 
 namespace SELLATIX.ClientAPI.Positions
 {
+    [PolymorphicJsonType("TradePosition")]
     public sealed class TradePositionContract : PositionContract
     {
         public TradePositionContract()
