@@ -179,8 +179,9 @@ namespace SELLATIX.ClientAPI.DataFeed
 			{
 				var httpEx = e as HttpClientException;
 				// Only a 401 triggers a token refresh and reconnect; every other error goes
-				// straight to the feed error event.
-				if (httpEx != null && httpEx.Response.StatusCode == System.Net.HttpStatusCode.Unauthorized)
+				// straight to the feed error event. SignalR leaves Response null when a POST
+				// (poll, send) fails, so such a failure is a feed error too.
+				if (httpEx?.Response != null && httpEx.Response.StatusCode == System.Net.HttpStatusCode.Unauthorized)
 				{
 					try
 					{

@@ -105,14 +105,9 @@ public sealed class SignalRHost
 
         var command = (string)ctx.Request.RouteValues["command"];
         var query = ctx.Request.Query;
-        if (command == "negotiate")
+        if (command == "negotiate" || command == "ping")
         {
-            await Write(ctx, 200, Negotiate(user));
-            return;
-        }
-        if (command == "ping")
-        {
-            await Write(ctx, 200, "{\"Response\":\"pong\"}");
+            await Write(ctx, 200, command == "ping" ? "{\"Response\":\"pong\"}" : Negotiate(user));
             return;
         }
         if (query["transport"] != Transport)
@@ -309,15 +304,12 @@ public sealed class SignalRHost
 
     private sealed class Connection
     {
-        public string Id;
-        public string Token;
-        public string User;
+        public string Id, Token, User;
         public readonly List<(long Seq, string Json)> Queue = new List<(long Seq, string Json)>();
         public long Seq;
         public TaskCompletionSource Wake = new TaskCompletionSource(TaskCreationOptions.RunContinuationsAsynchronously);
         public int Polls;
         public DateTime Seen = DateTime.UtcNow;
-        public bool Ended;
-        public bool Aborted;
+        public bool Ended, Aborted;
     }
 }

@@ -3,135 +3,147 @@ using SELLATIX.ClientAPI.Documents.Validation;
 
 namespace SELLATIX.ClientAPI.Documents.Extensions
 {
-    // Responses of the document operations (DocumentApiFacade): the document acted on under
-    // "document", and the second document where the operation makes or names one.
+    // Responses of the document operations (DocumentApiFacade).
 
-    public sealed class GetDocumentResponse<T> : Response
+    /// <summary>
+    /// The document acted on, under "document"; the responses below add what else comes back.
+    /// </summary>
+    public abstract class DocumentResponse<T> : Response
         where T : BaseDocumentContract
     {
         [JsonProperty("document")]
         public T Document { get; set; }
     }
 
-    public sealed class AcceptDocumentResponse<T> : Response
+    public sealed class GetDocumentResponse<T> : DocumentResponse<T>
         where T : BaseDocumentContract
     {
-        [JsonProperty("document")]
-        public T Document { get; set; }
     }
 
-    public sealed class CancelDocumentResponse<T> : Response
+    public sealed class AcceptDocumentResponse<T> : DocumentResponse<T>
         where T : BaseDocumentContract
     {
-        [JsonProperty("document")]
-        public T Document { get; set; }
     }
 
-    public sealed class CancelAmendDocumentResponse<T> : Response
+    public sealed class CancelDocumentResponse<T> : DocumentResponse<T>
         where T : BaseDocumentContract
     {
-        [JsonProperty("document")]
-        public T Document { get; set; }
     }
 
-    public sealed class DeleteDocumentResponse<T> : Response
+    public sealed class CancelAmendDocumentResponse<T> : DocumentResponse<T>
         where T : BaseDocumentContract
     {
-        [JsonProperty("document")]
-        public T Document { get; set; }
     }
 
-    public sealed class LockDocumentResponse<T> : Response
+    public sealed class DeleteDocumentResponse<T> : DocumentResponse<T>
         where T : BaseDocumentContract
     {
-        [JsonProperty("document")]
-        public T Document { get; set; }
     }
 
-    public sealed class ReplyDocumentResponse<T> : Response
+    public sealed class LockDocumentResponse<T> : DocumentResponse<T>
         where T : BaseDocumentContract
     {
-        [JsonProperty("document")]
-        public T Document { get; set; }
     }
 
-    public sealed class RestoreDocumentResponse<T> : Response
+    public sealed class ReplyDocumentResponse<T> : DocumentResponse<T>
         where T : BaseDocumentContract
     {
-        [JsonProperty("document")]
-        public T Document { get; set; }
     }
 
-    public sealed class SendDocumentResponse<T> : Response
+    public sealed class RestoreDocumentResponse<T> : DocumentResponse<T>
         where T : BaseDocumentContract
     {
-        [JsonProperty("document")]
-        public T Document { get; set; }
     }
 
-    public sealed class SignDocumentResponse<T> : Response
+    public sealed class SendDocumentResponse<T> : DocumentResponse<T>
         where T : BaseDocumentContract
     {
-        [JsonProperty("document")]
-        public T Document { get; set; }
     }
 
-    public sealed class UnlockDocumentResponse<T> : Response
+    public sealed class SignDocumentResponse<T> : DocumentResponse<T>
         where T : BaseDocumentContract
     {
-        [JsonProperty("document")]
-        public T Document { get; set; }
     }
 
-    public sealed class ViseDocumentResponse<T> : Response
+    public sealed class UnlockDocumentResponse<T> : DocumentResponse<T>
         where T : BaseDocumentContract
     {
-        [JsonProperty("document")]
-        public T Document { get; set; }
     }
 
-    public sealed class ApplyTemplateResponse<T> : Response
+    public sealed class ViseDocumentResponse<T> : DocumentResponse<T>
         where T : BaseDocumentContract
     {
-        [JsonProperty("document")]
-        public T Document { get; set; }
     }
 
-    public sealed class CancelDocumentTerminationResponse<T> : Response
+    public sealed class ApplyTemplateResponse<T> : DocumentResponse<T>
         where T : BaseDocumentContract
     {
-        [JsonProperty("document")]
-        public T Document { get; set; }
     }
 
-    public sealed class CreateDocumentResponse<T> : Response
+    public sealed class CancelDocumentTerminationResponse<T> : DocumentResponse<T>
         where T : BaseDocumentContract
     {
-        [JsonProperty("document")]
-        public T Document { get; set; }
+    }
 
+    public sealed class CreateDocumentResponse<T> : DocumentResponse<T>
+        where T : BaseDocumentContract
+    {
         [JsonProperty("errors")]
         public DocumentValidationErrorSet Errors { get; set; }
     }
 
-    public sealed class UpdateDocumentResponse<T> : Response
+    public sealed class UpdateDocumentResponse<T> : DocumentResponse<T>
         where T : BaseDocumentContract
     {
-        [JsonProperty("document")]
-        public T Document { get; set; }
-
         [JsonProperty("errors")]
         public DocumentValidationErrorSet Errors { get; set; }
     }
 
-    public sealed class ValidateDocumentResponse<T> : Response
+    public sealed class ValidateDocumentResponse<T> : DocumentResponse<T>
         where T : BaseDocumentContract
     {
-        [JsonProperty("document")]
-        public T Document { get; set; }
-
         [JsonProperty("errors")]
         public DocumentValidationErrorSet Errors { get; set; }
+    }
+
+    public sealed class CopyDocumentResponse<T, TCopy> : DocumentResponse<T>
+        where T : BaseDocumentContract
+        where TCopy : BaseDocumentContract
+    {
+        [JsonProperty("copy")]
+        public TCopy Copy { get; set; }
+    }
+
+    public sealed class MatchDocumentResponse<T, TIncoming> : DocumentResponse<T>
+        where T : BaseDocumentContract
+        where TIncoming : BaseDocumentContract
+    {
+        [JsonProperty("incoming")]
+        public TIncoming Incoming { get; set; }
+    }
+
+    public sealed class StartAmendDocumentResponse<T, TAmendment> : DocumentResponse<T>
+        where T : BaseDocumentContract
+        where TAmendment : BaseDocumentContract
+    {
+        [JsonProperty("amendment")]
+        public TAmendment Amendment { get; set; }
+    }
+
+    public sealed class RestartAmendDocumentResponse<T, TAmendment> : DocumentResponse<T>
+        where T : BaseDocumentContract
+        where TAmendment : BaseDocumentContract
+    {
+        [JsonProperty("amendment")]
+        public TAmendment Amendment { get; set; }
+    }
+
+    public sealed class StartTerminationDocumentResponse<T, TTermination> : DocumentResponse<T>
+        where T : BaseDocumentContract
+        where TTermination : BaseDocumentContract
+    {
+        [JsonProperty("termination")]
+        public TTermination Termination { get; set; }
     }
 
     /// <summary>
@@ -145,61 +157,6 @@ namespace SELLATIX.ClientAPI.Documents.Extensions
 
         [JsonProperty("revision2")]
         public T Revision2 { get; set; }
-    }
-
-    public sealed class CopyDocumentResponse<T, TCopy> : Response
-        where T : BaseDocumentContract
-        where TCopy : BaseDocumentContract
-    {
-        [JsonProperty("document")]
-        public T Document { get; set; }
-
-        [JsonProperty("copy")]
-        public TCopy Copy { get; set; }
-    }
-
-    public sealed class MatchDocumentResponse<T, TIncoming> : Response
-        where T : BaseDocumentContract
-        where TIncoming : BaseDocumentContract
-    {
-        [JsonProperty("document")]
-        public T Document { get; set; }
-
-        [JsonProperty("incoming")]
-        public TIncoming Incoming { get; set; }
-    }
-
-    public sealed class StartAmendDocumentResponse<T, TAmendment> : Response
-        where T : BaseDocumentContract
-        where TAmendment : BaseDocumentContract
-    {
-        [JsonProperty("document")]
-        public T Document { get; set; }
-
-        [JsonProperty("amendment")]
-        public TAmendment Amendment { get; set; }
-    }
-
-    public sealed class RestartAmendDocumentResponse<T, TAmendment> : Response
-        where T : BaseDocumentContract
-        where TAmendment : BaseDocumentContract
-    {
-        [JsonProperty("document")]
-        public T Document { get; set; }
-
-        [JsonProperty("amendment")]
-        public TAmendment Amendment { get; set; }
-    }
-
-    public sealed class StartTerminationDocumentResponse<T, TTermination> : Response
-        where T : BaseDocumentContract
-        where TTermination : BaseDocumentContract
-    {
-        [JsonProperty("document")]
-        public T Document { get; set; }
-
-        [JsonProperty("termination")]
-        public TTermination Termination { get; set; }
     }
 
     public sealed class DestroyDocumentResponse : Response
