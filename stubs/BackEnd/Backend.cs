@@ -62,6 +62,9 @@ public sealed class Backend
 
     public void Post(string url, Func<Call, object> handler) => handlers[url] = handler;
 
+    /// <summary>Serves a plain GET URL: the query's values are the call's body, the answer's "bytes" the response.</summary>
+    public void Get(string url, Func<Call, object> handler) => handlers["GET " + url] = handler;
+
     public JObject Account(string login) => this["accounts"].All.FirstOrDefault(a => (string)a["login"] == login);
 
     public JObject UserOf(HttpContext http)

@@ -44,6 +44,15 @@ public static class Program
             var (status, body) = backend.Serve(http, http.Request.Path, await new StreamReader(http.Request.Body).ReadToEndAsync());
             await Write(http, status, body);
         });
+        app.MapGet("/api/{**path}", async http =>
+        {
+            var query = new JObject(http.Request.Query.Select(q => new JProperty(q.Key, q.Value.ToString())));
+            var (status, body) = backend.Serve(http, "GET " + http.Request.Path, query.ToString());
+            if (status != 200)
+                await Write(http, status, body);
+            else
+                await http.Response.Body.WriteAsync((byte[])body["bytes"]);
+        });
         return app;
     }
 

@@ -3,6 +3,7 @@ using System.Threading.Tasks;
 using JetBrains.Annotations;
 using Newtonsoft.Json;
 using SELLATIX.ClientAPI.Documents.Extensions;
+using SELLATIX.ClientAPI.Documents.FinalTrades.TradeAmendments;
 using SELLATIX.ClientAPI.Documents.FinalTrades.TradeTerminationReports;
 using SELLATIX.ClientAPI.Documents.Quotes;
 using SELLATIX.ClientAPI.Internal;
@@ -48,12 +49,12 @@ namespace SELLATIX.ClientAPI.Documents.FinalTrades
 		/// <param name="id">Id текущего документа.</param>
 		/// <param name="revision">Номер ревизии текущего документа.</param>
 		[PublicAPI]
-		public Task<StartAmendDocumentResponse<FinalTradeContract, TradeTerminationReportContract>> StartAmendAsync(string id, int revision,
+		public Task<StartAmendDocumentResponse<FinalTradeContract, TradeAmendmentContract>> StartAmendAsync(string id, int revision,
 			CancellationToken cancellationToken = default(CancellationToken))
 		{
 			// The revision is sent with the id so the server can tell which version of the
-			// document the amendment starts from.
-			return Http.PostAsync<StartAmendDocumentRequest, StartAmendDocumentResponse<FinalTradeContract, TradeTerminationReportContract>>(
+			// document the amendment starts from; the amendment is read as the amendment it is.
+			return Http.PostAsync<StartAmendDocumentRequest, StartAmendDocumentResponse<FinalTradeContract, TradeAmendmentContract>>(
 				MakeUrl(DocumentOperation.StartAmend),
 				new StartAmendDocumentRequest(id, revision), cancellationToken);
 		}

@@ -1,0 +1,244 @@
+// Stand-in of the back end server, for running the client library here: the trade documents and the
+// document collections (one store of documents with their revisions behind every document service),
+// their feeds, generic and market trades and final trade files. Not the real server.
+using System.Text;
+using Newtonsoft.Json.Linq;
+
+namespace BackEnd.Areas;
+
+public static class Documents
+{
+    /// <summary>
+    /// One document service: its base URL, the kind (store name, and feed name where it has a feed), the keys
+    /// a valid document has, the kinds its copies and amendments make, the key by which an amendment or
+    /// report names its source, and a trade's stage.
+    /// </summary>
+    private sealed record Kind(string Url, string Name, string Required, bool Feed = false, string CopyTo = null,
+        string AmendTo = null, string Link = null, string Stage = null);
+
+    private static readonly Kind[] Kinds =
+    [
+        new("/api/frontTrade/", "frontTrades", "instrument party1 party2", CopyTo: "quotes", Stage: "front"),
+        new("/api/middleTrade/", "middleTrades", "instrument party1 party2", CopyTo: "quotes", Stage: "middle1"),
+        new("/api/backTrade/", "backTrades", "instrument party1 party2", CopyTo: "quotes", Stage: "back"),
+        new("/api/crossTrade/", "crossTrades", "instrument party partyClient1Code partyClient2Code", CopyTo: "quotes", Stage: "cross"),
+        new("/api/finalTrade/", "finalTrades", "instrument party1 party2", CopyTo: "quotes", AmendTo: "tradeAmendments", Stage: "final"),
+        new("/api/quote/", "quotes", "instrument"),
+        new("/api/quoteReply/", "quoteReplies", "quote"),
+        new("/api/tradeAmendment/", "tradeAmendments", "finalTradeId", Feed: true, Link: "finalTradeId"),
+        new("/api/tradeTerminationReport/", "tradeTerminationReports", "finalTradeId", Feed: true, Link: "finalTradeId"),
+        new("/api/tradeExecutionReport/", "tradeExecutionReports", "finalTradeId", Feed: true, Link: "finalTradeId"),
+        new("/api/masterAgreement/draft/", "masterAgreementDrafts", "party1Id party2Id", Feed: true, Link: "target"),
+        new("/api/masterAgreement/registered/", "masterAgreementRegistry", "party1Id party2Id", Feed: true, CopyTo: "masterAgreementDrafts", AmendTo: "masterAgreementDrafts"),
+        new("/api/template/draft/", "templateDrafts", "name", Feed: true, Link: "target"),
+        new("/api/template/registered/", "templateRegistry", "name", Feed: true, CopyTo: "templateDrafts", AmendTo: "templateDrafts"),
+        new("/api/rfq/", "rfq", "instrument", Feed: true),
+    ];
+
+    /// <summary>What may be done next in each state.</summary>
+    private static readonly Dictionary<string, string> Next = new()
+    {
+        ["CREATED"] = "lock update validate send delete copy apply_template",
+        ["UPDATED"] = "update validate send delete unlock",
+        ["SENT"] = "sign cancel reply",
+        ["SIGNED"] = "vise cancel",
+        ["VISED"] = "accept cancel",
+        ["ACCEPTED"] = "copy match start_amend start_termination cancel",
+        ["MATCHED"] = "start_amend start_termination cancel",
+        ["TEMPLATE_APPLIED"] = "update validate send delete",
+        ["CANCELLED"] = "delete",
+        ["DELETED"] = "restore destroy",
+        ["RESTORED"] = "update send reply delete",
+        ["REPLIED"] = "cancel destroy",
+        ["AMEND_RESTARTED"] = "update send cancel_amend",
+        ["AMEND_CANCELLED"] = "delete",
+        ["TERMINATION_CANCELLED"] = "delete",
+    };
+
+    /// <summary>Keys every document has that are not its content.</summary>
+    private static readonly string[] Own = ["id", "rev", "state", "marks", "isValid"];
+
+    public static void Map(Backend b)
+    {
+        var store = b["documents"];
+        var kinds = Kinds.ToDictionary(k => k.Name);
+        var files = new Dictionary<string, string>();
+        var next = 0;
+
+        JArray Revisions(JObject row) => (JArray)row["revisions"];
+        JObject Latest(JObject row) => (JObject)Revisions(row).Last;
+        IEnumerable<JObject> Of(string kind, Func<JObject, bool> where = null)
+            => store.All.Where(r => (string)r["kind"] == kind && (where == null || where(r))).Select(Latest);
+        JObject Row(string kind, JToken id)
+            => store.Find(id) is { } row && (string)row["kind"] == kind ? row : throw ApiError.NotFound("document " + id);
+        // The document named at the revision named; a revision other than the latest is refused.
+        JObject Current(Call c, string kind, string idKey = "id", string revKey = "rev")
+        {
+            var row = kind == null ? store.Get(c[idKey], "document") : Row(kind, c[idKey]);
+            if ((int?)c[revKey] != (int)Latest(row)["rev"])
+                throw new ApiError("E_STALE_REVISION", $"Revision {c[revKey]} of document {c[idKey]} is not the latest",
+                    $"Ревизия {c[revKey]} документа {c[idKey]} не последняя");
+            return row;
+        }
+        JObject Content(JObject doc, bool newDocument = false)
+        {
+            var copy = (JObject)doc.DeepClone();
+            foreach (var key in newDocument ? Own : Own[..3])
+                copy.Remove(key);
+            return copy;
+        }
+        JObject Errors(string kind, JObject doc)
+        {
+            var fields = new JArray(kinds[kind].Required.Split(' ').Where(k => doc[k]?.ToString() is null or "").Select(k => new JObject
+            {
+                ["field"] = k, ["error"] = "E_REQUIRED", ["message"] = new JObject { ["en"] = k + " is required", ["ru"] = "Не заполнено: " + k },
+            }));
+            return new JObject { ["documentError"] = null, ["fieldErrors"] = fields, ["xmlErrors"] = new JArray(), ["xml"] = null, ["hasAny"] = fields.Count > 0 };
+        }
+        // Stores the document as the row's next revision, in the state named; the lock stays as it was.
+        JObject Store(Call c, JObject row, JObject doc, string state)
+        {
+            var last = Revisions(row).LastOrDefault();
+            doc["id"] = row["id"];
+            doc["rev"] = last == null ? 1 : (int)last["rev"] + 1;
+            doc["isValid"] = !(bool)Errors((string)row["kind"], doc)["hasAny"];
+            doc["state"] = new JObject
+            {
+                ["id"] = state, ["isLocked"] = last?["state"]["isLocked"] ?? false, ["lockOwnerId"] = last?["state"]["lockOwnerId"],
+                ["actions"] = new JArray(Next[state].Split(' ')), ["changeDate"] = DateTime.UtcNow.ToString("yyyy-MM-ddTHH:mm:ssZ"), ["changedBy"] = c.UserId,
+            };
+            Revisions(row).Add(doc);
+            return doc;
+        }
+        JObject Create(Call c, string kind, JObject doc)
+            => Store(c, store.Put(new JObject { ["id"] = "D" + ++next, ["kind"] = kind, ["owner"] = c.Login, ["revisions"] = new JArray() }), doc, "CREATED");
+        // A new document of the kind given from the source's content, naming the source by the kind's link key.
+        JObject Derive(Call c, string kind, JObject source)
+        {
+            var doc = Content(source, newDocument: true);
+            if (kinds[kind].Link is { } link)
+                (doc[link], doc["amendment"]) = (source["id"], true);
+            return Create(c, kind, doc);
+        }
+        JObject SetLock(Call c, string kind, bool locked)
+        {
+            var state = Latest(Current(c, kind))["state"];
+            if ((bool)state["isLocked"] && (int?)state["lockOwnerId"] != c.UserId)
+                throw new ApiError("E_LOCKED", "The document is locked by another user", "Документ заблокирован другим пользователем");
+            (state["isLocked"], state["lockOwnerId"]) = (locked, locked ? c.UserId : null);
+            return (JObject)state.Parent.Parent;
+        }
+
+        foreach (var kind in Kinds)
+        {
+            var name = kind.Name;
+            void Post(string operation, Func<Call, object> handler) => b.Post(kind.Url + operation, handler);
+            Post("create", c =>
+            {
+                var doc = Create(c, name, (JObject)c["document"]);
+                return new { document = doc, errors = Errors(name, doc) };
+            });
+            Post("get", c =>
+            {
+                var row = Row(name, c["id"]);
+                var rev = c["rev"]?.Type == JTokenType.Integer ? Revisions(row).FirstOrDefault(r => (int)r["rev"] == (int)c["rev"]) : Latest(row);
+                return new { document = rev ?? throw ApiError.NotFound($"revision {c["rev"]} of document {c["id"]}") };
+            });
+            Post("lock", c => new { document = SetLock(c, name, true) });
+            Post("unlock", c => new { document = SetLock(c, name, false) });
+            Post("update", c =>
+            {
+                var row = Current(c, name);
+                if ((int?)Latest(row)["state"]["lockOwnerId"] != c.UserId)
+                    throw new ApiError("E_NOT_LOCKED", "Lock the document before updating it", "Заблокируйте документ перед изменением");
+                var doc = Store(c, row, (JObject)c["document"], "UPDATED");
+                return new { document = doc, errors = Errors(name, doc) };
+            });
+            Post("validate", c =>
+            {
+                Current(c, name);
+                var (doc, errors) = ((JObject)c["document"], Errors(name, (JObject)c["document"]));
+                doc["isValid"] = !(bool)errors["hasAny"];
+                return new { document = doc, errors };
+            });
+            foreach (var (operation, state) in new[] { ("send", "SENT"), ("sign", "SIGNED"), ("vise", "VISED"), ("accept", "ACCEPTED"), ("cancel", "CANCELLED"),
+                ("delete", "DELETED"), ("restore", "RESTORED"), ("reply", "REPLIED"), ("cancelAmend", "AMEND_CANCELLED"), ("cancelTermination", "TERMINATION_CANCELLED") })
+                Post(operation, c =>
+                {
+                    var row = Current(c, name);
+                    return new { document = Store(c, row, Content(Latest(row)), state) };
+                });
+            Post("destroy", c =>
+            {
+                store.Remove(Current(c, name)["id"]);
+                return null;
+            });
+            Post("getHistory", c => new { revisions = new JObject(Revisions(Row(name, c["id"])).Select(r => new JProperty((string)r["rev"], r["state"]))) });
+            Post("compareRevisions", c =>
+            {
+                var revisions = Revisions(Row(name, c["id"]));
+                JToken Rev(string key) => revisions.FirstOrDefault(r => (int)r["rev"] == (int)c[key]) ?? throw ApiError.NotFound($"revision {c[key]} of document {c["id"]}");
+                return new { revision1 = Rev("rev1"), revision2 = Rev("rev2") };
+            });
+            Post("copy", c =>
+            {
+                var source = Latest(Current(c, name));
+                return new { document = source, copy = Create(c, kind.CopyTo ?? name, Content(source, newDocument: true)) };
+            });
+            Post("startAmend", c =>
+            {
+                var source = Latest(Current(c, name));
+                return new { document = source, amendment = Derive(c, kind.AmendTo ?? name, source) };
+            });
+            Post("startTermination", c =>
+            {
+                var source = Latest(Current(c, name));
+                return new { document = source, termination = Derive(c, "tradeTerminationReports", source) };
+            });
+            // Starts the document's open amendment again from the document as it now is.
+            Post("restartAmend", c =>
+            {
+                var source = Latest(Current(c, name));
+                var to = kind.AmendTo ?? name;
+                var amendment = store.All.LastOrDefault(r => (string)r["kind"] == to && (string)Latest(r)[kinds[to].Link] == (string)source["id"]
+                    && (string)Latest(r)["state"]["id"] != "AMEND_CANCELLED") ?? throw ApiError.NotFound("amendment of document " + source["id"]);
+                var doc = Content(source, newDocument: true);
+                (doc[kinds[to].Link], doc["amendment"]) = (source["id"], true);
+                return new { document = source, amendment = Store(c, amendment, doc, "AMEND_RESTARTED") };
+            });
+            // Pairs the document with the incoming one: each gets a new revision marked with the other.
+            Post("match", c =>
+            {
+                var (row, incoming) = (Current(c, name), Current(c, null, "incomingId", "incomingRev"));
+                JObject Mark(JObject r, JObject other)
+                {
+                    var doc = Content(Latest(r));
+                    doc["marks"] = new JArray(((doc["marks"] as JArray) ?? []).Append(new JObject { ["id"] = other["id"], ["kind"] = other["kind"] }));
+                    return Store(c, r, doc, "MATCHED");
+                }
+                return new { document = Mark(row, incoming), incoming = Mark(incoming, row) };
+            });
+            Post("applyTemplate", c =>
+            {
+                var row = Current(c, name);
+                var doc = Content(Latest(row));
+                foreach (var key in Content(Latest(Row("templateRegistry", c["templateId"])), newDocument: true).Properties().Where(p => p.Value.Type != JTokenType.Null))
+                    doc[key.Name] = key.Value;
+                doc["templateId"] = c["templateId"];
+                return new { document = Store(c, row, doc, "TEMPLATE_APPLIED") };
+            });
+        }
+
+        // A final trade's file: a new guid for each link, answering the trade's content as it is when downloaded.
+        b.Post("/api/finalTrade/getFileLink", c =>
+        {
+            var guid = Guid.NewGuid().ToString("D");
+            files[guid] = (string)Row("finalTrades", c["id"])["id"];
+            return new { id = guid, url = "/api/finalTradeFiles/get?guid=" + guid };
+        });
+        b.Get("/api/finalTradeFiles/get", c => new
+        {
+            bytes = Encoding.UTF8.GetBytes((string)Latest(Row("finalTrades", files.GetValueOrDefault((string)c["guid"] ?? "")))["content"] ?? ""),
+        });
+    }
+}
