@@ -12,6 +12,7 @@ using SELLATIX.ClientAPI.Documents.BackTrades;
 using SELLATIX.ClientAPI.Documents.CrossTrades;
 using SELLATIX.ClientAPI.Documents.FinalTrades;
 using SELLATIX.ClientAPI.Documents.FinalTrades.TradeAmendments;
+using SELLATIX.ClientAPI.Documents.FinalTrades.TradeExecutionReports;
 using SELLATIX.ClientAPI.Documents.FinalTrades.TradeTerminationReports;
 using SELLATIX.ClientAPI.Documents.FrontTrades;
 using SELLATIX.ClientAPI.Documents.GenericTrades;
@@ -96,6 +97,7 @@ namespace SELLATIX.ClientAPI
         private readonly CrossTradeApi crossTradeApi;
         private readonly TradeAmendmentsApi tradeAmendmentsApi;
         private readonly TradeTerminationReportsApi tradeTerminationReportsApi;
+        private readonly TradeExecutionReportsApi tradeExecutionReportsApi;
         private readonly FinalTradesApi finalTradesApi;
         private readonly FrontTradesApi frontTradesApi;
         private readonly GenericTradesApi genericTradesApi;
@@ -162,6 +164,7 @@ namespace SELLATIX.ClientAPI
 
             tradeAmendmentsApi = new TradeAmendmentsApi(httpClient, dataFeedConnection);
             tradeTerminationReportsApi = new TradeTerminationReportsApi(httpClient, dataFeedConnection);
+            tradeExecutionReportsApi = new TradeExecutionReportsApi(httpClient, dataFeedConnection);
             finalTradesApi = new FinalTradesApi(httpClient);
             backTradeApi = new BackTradeApi(httpClient);
             crossTradeApi = new CrossTradeApi(httpClient);
@@ -277,6 +280,7 @@ namespace SELLATIX.ClientAPI
         /// </summary>
         [PublicAPI] public TradeAmendmentsApi TradeAmendmentses => tradeAmendmentsApi;
         [PublicAPI] public TradeTerminationReportsApi TradeTerminationReports => tradeTerminationReportsApi;
+        [PublicAPI] public TradeExecutionReportsApi TradeExecutionReports => tradeExecutionReportsApi;
         [PublicAPI] public FinalTradesApi FinalTrades => finalTradesApi;
         [PublicAPI] public FrontTradesApi FrontTrades => frontTradesApi;
         [PublicAPI] public GenericTradesApi GenericTrades => genericTradesApi;

@@ -112,13 +112,13 @@ public static class Documents
         }
         JObject Create(Call c, string kind, JObject doc)
             => Store(c, store.Put(new JObject { ["id"] = "D" + ++next, ["kind"] = kind, ["owner"] = c.Login, ["revisions"] = new JArray() }), doc, "CREATED");
-        // A new document of the kind given from the source's content, naming the source by the kind's link key.
-        JObject Derive(Call c, string kind, JObject source)
+        // A document of the kind given made from the source's content, naming the source by the kind's link key.
+        JObject Derived(string kind, JObject source)
         {
             var doc = Content(source, newDocument: true);
             if (kinds[kind].Link is { } link)
                 (doc[link], doc["amendment"]) = (source["id"], true);
-            return Create(c, kind, doc);
+            return doc;
         }
         JObject SetLock(Call c, string kind, bool locked)
         {
@@ -188,12 +188,12 @@ public static class Documents
             Post("startAmend", c =>
             {
                 var source = Latest(Current(c, name));
-                return new { document = source, amendment = Derive(c, kind.AmendTo ?? name, source) };
+                return new { document = source, amendment = Create(c, kind.AmendTo ?? name, Derived(kind.AmendTo ?? name, source)) };
             });
             Post("startTermination", c =>
             {
                 var source = Latest(Current(c, name));
-                return new { document = source, termination = Derive(c, "tradeTerminationReports", source) };
+                return new { document = source, termination = Create(c, "tradeTerminationReports", Derived("tradeTerminationReports", source)) };
             });
             // Starts the document's open amendment again from the document as it now is.
             Post("restartAmend", c =>
@@ -202,9 +202,7 @@ public static class Documents
                 var to = kind.AmendTo ?? name;
                 var amendment = store.All.LastOrDefault(r => (string)r["kind"] == to && (string)Latest(r)[kinds[to].Link] == (string)source["id"]
                     && (string)Latest(r)["state"]["id"] != "AMEND_CANCELLED") ?? throw ApiError.NotFound("amendment of document " + source["id"]);
-                var doc = Content(source, newDocument: true);
-                (doc[kinds[to].Link], doc["amendment"]) = (source["id"], true);
-                return new { document = source, amendment = Store(c, amendment, doc, "AMEND_RESTARTED") };
+                return new { document = source, amendment = Store(c, amendment, Derived(to, source), "AMEND_RESTARTED") };
             });
             // Pairs the document with the incoming one: each gets a new revision marked with the other.
             Post("match", c =>
@@ -227,7 +225,46 @@ public static class Documents
                 doc["templateId"] = c["templateId"];
                 return new { document = Store(c, row, doc, "TEMPLATE_APPLIED") };
             });
+            if (kind.Feed)
+                b.Feeds.Bind(name, q => Of(name).Where(d => q["tradeId"] == null || (string)d["finalTradeId"] == (string)q["tradeId"]));
         }
+
+        b.Feeds.Bind("ownQuotes", q => Of("quotes", r => (string)r["owner"] == q.Login));
+        b.Feeds.Bind("publicQuotes", q => Of("quotes"));
+        b.Feeds.Bind("replyQuotes", q => Of("quotes").Where(d => d["quoteRequestId"]?.ToString() is { Length: > 0 } request
+            && (q["requestId"] == null || request == (string)q["requestId"])));
+        // One generic trade for each "trade" key (or each trade without one), naming its document at each stage.
+        b.Feeds.Bind("genericTrades", q => store.All.Where(r => kinds[(string)r["kind"]].Stage != null)
+            .GroupBy(r => (string)Latest(r)["trade"] ?? "T" + r["id"])
+            .Select(g =>
+            {
+                var last = Latest(g.Last());
+                var trade = new JObject
+                {
+                    ["id"] = g.Key, ["originStage"] = kinds[(string)g.First()["kind"]].Stage, ["instrument"] = last["instrument"],
+                    ["party1"] = last["party1"] ?? last["party"], ["party2"] = last["party2"], ["tradeDate"] = last["tradeDate"], ["isValid"] = last["isValid"],
+                    ["state"] = last["state"]["id"], ["actions"] = last["state"]["actions"], ["isLocked"] = last["state"]["isLocked"], ["changeDate"] = last["state"]["changeDate"],
+                };
+                foreach (var row in g)
+                    trade[kinds[(string)row["kind"]].Stage switch { "middle1" => "middleTrade1Id", var stage => stage + "TradeId" }] = row["id"];
+                return trade;
+            }));
+
+        // Market trades are seeded; lists and a get without content inclusion leave their content out.
+        var market = b["marketTrades"];
+        JObject MarketTrade(JObject trade, bool content) => content ? trade : new JObject(trade.Properties().Where(p => p.Name != "content")) { ["content"] = "" };
+        b.Feeds.Bind("marketTrades", q => market.All.Select(t => MarketTrade(t, false)));
+        b.Post("/api/marketTrade/get", c => new
+        {
+            trade = MarketTrade(market.Get(c["id"], "market trade"), (string)c["includeContent"] is { } include && include != "NONE"),
+        });
+        b.Post("/api/marketTrade/createQuote", c =>
+        {
+            var trade = market.Get(c["id"], "market trade");
+            var quote = new JObject(trade.Properties().Where(p => p.Name is "instrument" or "price" or "standardPrice" or "quantity" or "priceCurrency"));
+            quote["party"] = b.Account(c.Login)["party"];
+            return new { quote = Create(c, "quotes", quote) };
+        });
 
         // A final trade's file: a new guid for each link, answering the trade's content as it is when downloaded.
         b.Post("/api/finalTrade/getFileLink", c =>
