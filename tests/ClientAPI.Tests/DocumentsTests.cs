@@ -35,8 +35,12 @@ public sealed class DocumentsTests(BackEndServer server) : IClassFixture<BackEnd
 
         var stale = await Assert.ThrowsAsync<ApiErrorException>(() => trades.SendAsync(id, 1));
         Assert.Equal("E_STALE_REVISION", stale.Error.ErrorCode);
-        Assert.False((await trades.ValidateAsync(id, 2, new FrontTradeContract { InstrumentId = "SU26238" })).Document.IsValid);
-        Assert.True((await trades.ValidateAsync(id, 2, updated)).Document.IsValid);
+        var invalid = await trades.ValidateAsync(id, 2, new FrontTradeContract { InstrumentId = "SU26238" });
+        Assert.False(invalid.Document.IsValid);
+        Assert.Equal(["party1", "party2"], invalid.Errors.FieldErrors.Select(e => e.Field));
+        var valid = await trades.ValidateAsync(id, 2, updated);
+        Assert.True(valid.Document.IsValid);
+        Assert.False(valid.Errors.HasAny);
 
         Assert.Equal("SENT", (await trades.SendAsync(id, 2)).Document.State.Id);
         Assert.Equal("SIGNED", (await trades.SignAsync(id, 3, "signature")).Document.State.Id);
