@@ -62,6 +62,15 @@ public sealed class Backend
 
     public void Post(string url, Func<Call, object> handler) => handlers[url] = handler;
 
+    /// <summary>A time as the library writes it, e.g. 2020-01-02T03:04:05Z.</summary>
+    public static string Timestamp(DateTime utc) => utc.ToString("yyyy-MM-ddTHH:mm:ssZ", System.Globalization.CultureInfo.InvariantCulture);
+
+    /// <summary>A document validation error set (DocumentValidationErrorSet) of these field errors.</summary>
+    public static JObject ErrorSet(JArray fieldErrors = null) => new()
+    {
+        ["documentError"] = null, ["fieldErrors"] = fieldErrors ?? [], ["xmlErrors"] = new JArray(), ["xml"] = null, ["hasAny"] = fieldErrors?.Count > 0,
+    };
+
     /// <summary>Serves a plain GET URL: the query's values are the call's body, the answer's "bytes" the response.</summary>
     public void Get(string url, Func<Call, object> handler) => handlers["GET " + url] = handler;
 

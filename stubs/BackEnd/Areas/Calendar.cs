@@ -11,16 +11,15 @@ public static class Calendar
     {
         var holidays = b["holidays"];
         DateTime Date(Call c) => DateTime.Parse((string)c["date"], CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal).Date;
-        string Text(DateTime date) => date.ToString("yyyy-MM-ddTHH:mm:ssZ", CultureInfo.InvariantCulture);
         bool IsHoliday(DateTime date) => date.DayOfWeek is DayOfWeek.Saturday or DayOfWeek.Sunday || holidays.Find(date.ToString("yyyy-MM-dd")) != null;
 
-        b.Post("/api/calendar/isHoliday", c => new { date = Text(Date(c)), isHoliday = IsHoliday(Date(c)) });
+        b.Post("/api/calendar/isHoliday", c => new { date = Backend.Timestamp(Date(c)), isHoliday = IsHoliday(Date(c)) });
         b.Post("/api/calendar/skipHoliday", c =>
         {
             var date = Date(c);
             while (IsHoliday(date))
                 date = date.AddDays(1);
-            return new { date = Text(date) };
+            return new { date = Backend.Timestamp(date) };
         });
         // Moves by the given number of working days, forward or back.
         b.Post("/api/calendar/moveDate", c =>
@@ -28,13 +27,13 @@ public static class Calendar
             var date = Date(c);
             for (int days = (int)c["days"], step = Math.Sign(days); days != 0; days -= step)
                 do date = date.AddDays(step); while (IsHoliday(date));
-            return new { date = Text(date) };
+            return new { date = Backend.Timestamp(date) };
         });
         b.Post("/api/calendar/get", c =>
         {
             var (year, month) = ((int)c["year"], (int)c["month"]);
             var days = Enumerable.Range(1, DateTime.DaysInMonth(year, month)).Select(d => new DateTime(year, month, d))
-                .Select(d => new { date = Text(d), day = d.DayOfWeek.ToString(), isHoliday = IsHoliday(d) });
+                .Select(d => new { date = Backend.Timestamp(d), day = d.DayOfWeek.ToString(), isHoliday = IsHoliday(d) });
             return new { year, month, days };
         });
     }

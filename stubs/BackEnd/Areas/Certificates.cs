@@ -1,6 +1,5 @@
 // Stand-in of the back end server, for running the client library here: certificates, read from the
 // X.509 bytes callers register. Not the real server.
-using System.Globalization;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using Newtonsoft.Json.Linq;
@@ -12,7 +11,6 @@ public static class Certificates
     public static void Map(Backend b)
     {
         var certificates = b["certificates"];
-        string Text(DateTime date) => date.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ssZ", CultureInfo.InvariantCulture);
 
         b.Feeds.Bind("certificates", q => certificates.All.Where(x => q["party"] == null || (string)x["party"] == (string)q["party"]));
         b.Post("/api/certificate/get", c => new { certificate = certificates.Get(c["id"], "certificate") });
@@ -34,7 +32,7 @@ public static class Certificates
                     certificate = certificates.Put(new JObject
                     {
                         ["party"] = c["party"], ["serial"] = x509.SerialNumber, ["thumbprint"] = x509.Thumbprint, ["issuer"] = x509.Issuer,
-                        ["subject"] = x509.Subject, ["notBefore"] = Text(x509.NotBefore), ["notAfter"] = Text(x509.NotAfter),
+                        ["subject"] = x509.Subject, ["notBefore"] = Backend.Timestamp(x509.NotBefore.ToUniversalTime()), ["notAfter"] = Backend.Timestamp(x509.NotAfter.ToUniversalTime()),
                         ["isActive"] = true, ["canAuth"] = false, ["canVise"] = false, ["canSign"] = false, ["canSettle"] = false,
                         ["account"] = new JObject(c.User.Properties().Where(p => p.Name is "id" or "login" or "firstName" or "lastName")),
                     }),

@@ -1,6 +1,5 @@
 // Stand-in of the back end server, for running the client library here: chat messages between two
 // accounts, the conversation feed and the chat list feed. Not the real server.
-using System.Globalization;
 using Newtonsoft.Json.Linq;
 
 namespace BackEnd.Areas;
@@ -35,7 +34,7 @@ public static class Chat
         {
             messages.Put(new JObject
             {
-                ["isRead"] = false, ["dateTime"] = DateTime.UtcNow.ToString("yyyy-MM-ddTHH:mm:ssZ", CultureInfo.InvariantCulture), ["text"] = c["text"],
+                ["isRead"] = false, ["dateTime"] = Backend.Timestamp(DateTime.UtcNow), ["text"] = c["text"],
                 ["sender"] = c.User.DeepClone(), ["receiver"] = b["accounts"].Get(c["receiverId"], "account").DeepClone(),
             });
             return null;

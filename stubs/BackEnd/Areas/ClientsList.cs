@@ -15,7 +15,7 @@ public static class ClientsList
         object Answer(JObject client) => new
         {
             partyClient = client,
-            errors = new JObject { ["documentError"] = null, ["fieldErrors"] = new JArray(), ["xmlErrors"] = new JArray(), ["xml"] = null, ["hasAny"] = false },
+            errors = Backend.ErrorSet(),
         };
         object Save(JObject client, JToken id, JToken owner, JToken active)
         {

@@ -93,7 +93,7 @@ public static class Documents
             {
                 ["field"] = k, ["error"] = "E_REQUIRED", ["message"] = new JObject { ["en"] = k + " is required", ["ru"] = "Не заполнено: " + k },
             }));
-            return new JObject { ["documentError"] = null, ["fieldErrors"] = fields, ["xmlErrors"] = new JArray(), ["xml"] = null, ["hasAny"] = fields.Count > 0 };
+            return Backend.ErrorSet(fields);
         }
         // Stores the document as the row's next revision, in the state named; the lock stays as it was.
         JObject Store(Call c, JObject row, JObject doc, string state)
@@ -105,7 +105,7 @@ public static class Documents
             doc["state"] = new JObject
             {
                 ["id"] = state, ["isLocked"] = last?["state"]["isLocked"] ?? false, ["lockOwnerId"] = last?["state"]["lockOwnerId"],
-                ["actions"] = new JArray(Next[state].Split(' ')), ["changeDate"] = DateTime.UtcNow.ToString("yyyy-MM-ddTHH:mm:ssZ"), ["changedBy"] = c.UserId,
+                ["actions"] = new JArray(Next[state].Split(' ')), ["changeDate"] = Backend.Timestamp(DateTime.UtcNow), ["changedBy"] = c.UserId,
             };
             Revisions(row).Add(doc);
             return doc;

@@ -12,7 +12,7 @@ public static class Logs
         var log = b["log"];
         b.Served += (c, error) => log.Put(new JObject
         {
-            ["timestamp"] = DateTime.UtcNow.ToString("yyyy-MM-ddTHH:mm:ssZ"),
+            ["timestamp"] = Backend.Timestamp(DateTime.UtcNow),
             ["correlation"] = c.Correlation,
             ["source"] = c.Url,
             ["level"] = error == null ? "INFO" : "ERROR",
