@@ -5,8 +5,8 @@ using Newtonsoft.Json.Linq;
 
 namespace BackEnd;
 
-/// <summary>What a feed lists for one subscriber: the signed-in login and the subscription's filter.</summary>
-public sealed record FeedQuery(string Login, JToken Filter)
+/// <summary>What a feed lists for one subscriber: the signed-in login, the subscription's filter and its ticker.</summary>
+public sealed record FeedQuery(string Login, JToken Filter, string Ticker = null)
 {
     /// <summary>The filter's value of a key, or null where the filter is null or lacks it.</summary>
     public JToken this[string key] => Filter is JObject filter && filter[key] is { Type: not JTokenType.Null } value ? value : null;
@@ -69,7 +69,7 @@ public sealed class Feeds(Backend backend)
 
     private void Refresh(Subscription s)
     {
-        var rows = sources[s.Hub](new FeedQuery(s.Login, s.Filter)).ToList();
+        var rows = sources[s.Hub](new FeedQuery(s.Login, s.Filter, s.Ticker)).ToList();
         var now = new Dictionary<string, string>();
         foreach (var row in rows)
         {

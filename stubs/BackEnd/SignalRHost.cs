@@ -216,13 +216,14 @@ public sealed class SignalRHost
         return "{\"C\":\"" + c.Seq.ToString(CultureInfo.InvariantCulture) + "\"" + (init ? ",\"S\":1" : "") + ",\"M\":[" + messages + "]}";
     }
 
-    // The send body is a form, data=<url-encoded JSON>, posted without a Content-Type.
+    // The send body is a form, data=<url-encoded JSON>, posted without a Content-Type; read as HTTP bodies
+    // are, so dates stay as sent.
     private static JObject ReadInvocation(string body)
     {
         var data = body.Split('&').Select(p => p.Split('=', 2)).FirstOrDefault(p => p.Length == 2 && p[0] == "data");
         try
         {
-            return data == null ? null : JObject.Parse(WebUtility.UrlDecode(data[1]));
+            return data == null ? null : JsonConvert.DeserializeObject<JObject>(WebUtility.UrlDecode(data[1]), Backend.Json);
         }
         catch (JsonException)
         {

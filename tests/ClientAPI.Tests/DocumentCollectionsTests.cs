@@ -104,6 +104,8 @@ public sealed class DocumentCollectionsTests(BackEndServer server) : IClassFixtu
         var other = (await connection.QuoteRequests.CreateAsync(new QuoteRequestContract { InstrumentCode = "GAZP" })).Document.Id;
         await connection.QuoteRequests.SendAsync(request, 1);
         await requests.WaitAsync(r => r.Current.ContainsKey(other) && r.Current[request].State.Id == "SENT");
+        var sent = await Listed<QuoteRequestContract>(r => connection.QuoteRequests.SubscribeAsync(r, filter: new() { States = ["SENT"] }));
+        Assert.True(sent.Current.ContainsKey(request) && !sent.Current.ContainsKey(other));
 
         var replies = await Listed<QuoteContract>(r => connection.Quotes.SubscribeToReplyQuotesAsync(r, filter: new() { QuoteRequestId = request }));
         var otherReplies = await Listed<QuoteContract>(r => connection.Quotes.SubscribeToReplyQuotesAsync(r, filter: new() { QuoteRequestId = other }));
@@ -120,12 +122,16 @@ public sealed class DocumentCollectionsTests(BackEndServer server) : IClassFixtu
         var theirs = (await (await server.ConnectAsync("trader2")).Quotes.CreateAsync(new QuoteContract { Instrument = "GAZP" })).Document.Id;
         var own = await Listed<QuoteContract>(r => connection.Quotes.SubscribeToOwnQuotesAsync(r));
         var all = await Listed<QuoteContract>(r => connection.Quotes.SubscribeToPublicQuotesAsync(r));
+        var others = await Listed<QuoteContract>(r => connection.Quotes.SubscribeToPublicQuotesAsync(r, filter: new() { ExcludeOwn = true }));
+        var gazp = await Listed<QuoteContract>(r => connection.Quotes.SubscribeToPublicQuotesAsync(r, "GAZP"));
         Assert.True(all.Current.ContainsKey(theirs) && !own.Current.ContainsKey(theirs));
 
         var mine = (await connection.Quotes.CreateAsync(new QuoteContract { Instrument = "SU26238" })).Document.Id;
         await connection.Quotes.CancelAsync(mine, 1);
         foreach (var rows in new[] { own, all })
             await rows.WaitAsync(r => r.Messages.Contains("add " + mine) && r.Messages.Contains("update " + mine) && r.Current[mine].State.Id == "CANCELLED");
+        foreach (var rows in new[] { others, gazp })
+            Assert.True(rows.Current.ContainsKey(theirs) && !rows.Messages.Contains("add " + mine));
     }
 
     [Fact]
@@ -134,13 +140,18 @@ public sealed class DocumentCollectionsTests(BackEndServer server) : IClassFixtu
         var connection = await server.ConnectAsync();
         var front = (await connection.FrontTrades.CreateAsync(new FrontTradeContract { GenericTradeId = "G1", InstrumentId = "SU26238" })).Document.Id;
         var middle = (await connection.MiddleTrades.CreateAsync(new MiddleTradeContract { GenericTradeId = "G1", InstrumentId = "SU26238" })).Document.Id;
-        var back = (await connection.BackTrades.CreateAsync(new BackTradeContract { InstrumentId = "SU26238" })).Document.Id;
+        var back = (await connection.BackTrades.CreateAsync(new BackTradeContract { InstrumentId = "SU26238", Party1Id = "P1", Party2Id = "P2" })).Document.Id;
         var cross = (await connection.CrossTrades.CreateAsync(new CrossTradeContract { InstrumentId = "SU26238" })).Document.Id;
         var rows = await Listed<GenericTradeContract>(r => connection.GenericTrades.SubscribeAsync(r));
         var trades = rows.Current.Values;
         Assert.Contains(trades, t => (t.Id, t.FrontTradeId, t.MiddleTrade1Id, t.OriginStage) == ("G1", front, middle, "front"));
         Assert.Contains(trades, t => t.BackTradeId == back && t.InstrumentCode == "SU26238");
         Assert.Contains(trades, t => t.CrossTradeId == cross);
+        foreach (var filter in new SELLATIX.ClientAPI.Documents.GenericTrades.FilterParameters[] { new() { Stages = ["Back"] }, new() { Parties = ["P2"] } })
+        {
+            var found = (await Listed<GenericTradeContract>(r => connection.GenericTrades.SubscribeAsync(r, filter: filter))).Current.Values;
+            Assert.True(found.Any(t => t.BackTradeId == back) && found.All(t => t.Id != "G1" && t.CrossTradeId != cross));
+        }
 
         var final = (await connection.FinalTrades.CreateAsync(new FinalTradeContract { GenericTradeId = "G2", InstrumentId = "GAZP" })).Document.Id;
         await rows.WaitAsync(r => r.Messages.Contains("add G2") && r.Current["G2"].FinalTradeId == final);

@@ -36,4 +36,18 @@ public sealed class LogsTests(BackEndServer server) : IClassFixture<BackEndServe
         Assert.Contains("\"P1\"", entry.Content);
         Assert.Equal(first.Id, Assert.Single((await trader1.Logs.GetChainAsync(first.Correlation)).LogEntries).Id);
     }
+
+    [Fact]
+    public async Task Log_feed_lists_the_entries_within_its_date_window()
+    {
+        var trader = await server.ConnectAsync("trader2");
+        var start = DateTime.UtcNow.AddSeconds(-1);
+        await trader.Parties.GetAsync("P2");
+        var (around, before) = (new Rows<LogEntryContract>(), new Rows<LogEntryContract>());
+        await trader.Logs.SubscribeAsync(around, filter: new FilterParameters { Accounts = ["trader2"], Query = "party/get", Date = new() { From = start, To = DateTime.UtcNow.AddSeconds(1) } });
+        await trader.Logs.SubscribeAsync(before, filter: new FilterParameters { Query = "party/get", Date = new() { From = start.AddHours(-1), To = start } });
+        await Task.WhenAll(around.EndOfStreamAsync(), before.EndOfStreamAsync());
+        Assert.Equal(("trader2", "/api/party/get"), (Assert.Single(around.Current.Values).Account, around.Current.Values.Single().Source));
+        Assert.Empty(before.Current);
+    }
 }

@@ -58,9 +58,24 @@ public static class Documents
     /// <summary>Keys every document has that are not its content.</summary>
     private static readonly string[] Own = ["id", "rev", "state", "marks", "isValid"];
 
+    /// <summary>A filter's value, or each value of its list, lets through the rows that have it (without case); none lets all through.</summary>
+    private static bool In(JToken filter, params JToken[] values) => filter is null or { Type: JTokenType.Null }
+        || values.SelectMany(Each).Any(v => Each(filter).Any(f => string.Equals((string)f, (string)v, StringComparison.OrdinalIgnoreCase)));
+
+    private static IEnumerable<JToken> Each(JToken value) => value as JArray ?? (IEnumerable<JToken>)[value];
+
+    /// <summary>A date range lets through the rows dated within it, as times; an end not set is open.</summary>
+    private static bool Within(JToken range, JToken date)
+    {
+        static DateTimeOffset? Time(JToken t) => t?.Type is JTokenType.String or JTokenType.Date ? (DateTimeOffset)t : null;
+        var (from, to, at) = (Time(range?["from"]), Time(range?["to"]), Time(date));
+        return (from == null || at >= from) && (to == null || at <= to);
+    }
+
     public static void Map(Backend b)
     {
         var store = b["documents"];
+        var (instruments, classes, accounts) = (b["instruments"], b["instrumentClasses"], b["accounts"]);
         var kinds = Kinds.ToDictionary(k => k.Name);
         var files = new Dictionary<string, string>();
         var next = 0;
@@ -120,6 +135,33 @@ public static class Documents
                 (doc[link], doc["amendment"]) = (source["id"], true);
             return doc;
         }
+        // One matcher for the document, quote and trade feeds: each key the subscriber set narrows the rows by the
+        // row's value of the same meaning (else the document's, where a row is made from a document): lists by
+        // membership, flags by equality, an instrument filter by code, class and sector, a date range by the
+        // trade date, else the state's change date. whoSign MY_PARTY: awaiting my party's signature on a document
+        // the other party changed last; CONTER_PARTY: the reverse.
+        bool Matches(FeedQuery q, JObject row, JObject doc = null)
+        {
+            JToken Value(string key) => row[key] ?? doc?[key];
+            bool Is(string flag, string key) => q[flag] == null || (bool)q[flag] == ((bool?)Value(key) ?? false);
+            bool Instrument(JToken filter) => filter == null || Each(Value("instrument") ?? Value("instruments")).Any(code =>
+            {
+                var classId = instruments.Find(code)?["classId"];
+                return In(filter["byCode"], code) && In(filter["byClass"], classId) && In(filter["bySector"], classId == null ? null : classes.Find(classId)?["marketSectorId"]);
+            });
+            var state = (doc ?? row)["state"] as JObject;
+            var signs = (string)q["whoSign"] is not { } who || state?["actions"]?.Any(a => (string)a == "sign") == true
+                && ((string)accounts.Find(state["changedBy"])?["party"] == (string)b.Account(q.Login)?["party"]) == (who == "CONTER_PARTY");
+            return signs && In(q["tradeId"], Value("finalTradeId")) && In(q["states"], row["state"] is JObject s ? s["id"] : row["state"])
+                && Instrument(q["instruments"]) && In(q["parties"], Value("party"), Value("party1"), Value("party2"), Value("party1Id"), Value("party2Id"))
+                && In(q["recipients"], Value("recipients")) && In(q["productTypes"], Value("productType")) && In(q["masterAgreements"], Value("masterAgreement"))
+                && In(q["originStages"], Value("originStage")) && In(q["productIds"], Value("instrument")) && In(q["direction"], Value("direction"))
+                && In(q["priceCurrencies"], Value("priceCurrency")) && In(q["nominalCurrencies"], Value("nominalCurrency"))
+                && Is("indicative", "isIndicative") && Is("isInformationQuote", "isInformationQuote") && Is("targeted", "isTargeted") && Is("amendments", "amendment")
+                && Within(q["date"], new[] { Value("tradeDate"), Value("date"), state?["changeDate"], row["changeDate"] }.FirstOrDefault(d => d?.Type is JTokenType.String or JTokenType.Date));
+        }
+        // On the quote and trade feeds, a ticker that is a known instrument's code lists only that instrument's rows.
+        bool Named(FeedQuery q, JObject row) => instruments.Find(q.Ticker) == null || (string)row["instrument"] == q.Ticker;
         JObject SetLock(Call c, string kind, bool locked)
         {
             var state = Latest(Current(c, kind))["state"];
@@ -226,14 +268,17 @@ public static class Documents
                 return new { document = Store(c, row, doc, "TEMPLATE_APPLIED") };
             });
             if (kind.Feed)
-                b.Feeds.Bind(name, q => Of(name).Where(d => q["tradeId"] == null || (string)d["finalTradeId"] == (string)q["tradeId"]));
+                b.Feeds.Bind(name, q => Of(name).Where(d => Matches(q, d)));
         }
 
-        b.Feeds.Bind("ownQuotes", q => Of("quotes", r => (string)r["owner"] == q.Login));
-        b.Feeds.Bind("publicQuotes", q => Of("quotes"));
+        b.Feeds.Bind("ownQuotes", q => Of("quotes", r => (string)r["owner"] == q.Login).Where(d => Named(q, d) && Matches(q, d)));
+        // Public quotes are the quotes not targeted; excludeOwn leaves out the subscriber's own.
+        b.Feeds.Bind("publicQuotes", q => Of("quotes", r => q["excludeOwn"]?.Value<bool>() != true || (string)r["owner"] != q.Login)
+            .Where(d => (bool?)d["isTargeted"] != true && Named(q, d) && Matches(q, d)));
         b.Feeds.Bind("replyQuotes", q => Of("quotes").Where(d => d["quoteRequestId"]?.ToString() is { Length: > 0 } request
-            && (q["requestId"] == null || request == (string)q["requestId"])));
+            && (q["requestId"] == null || request == (string)q["requestId"]) && Named(q, d)));
         // One generic trade for each "trade" key (or each trade without one), naming its document at each stage.
+        // Stages compare without case; archive lists only the closed trades, and no archive the others.
         b.Feeds.Bind("genericTrades", q => store.All.Where(r => kinds[(string)r["kind"]].Stage != null)
             .GroupBy(r => (string)Latest(r)["trade"] ?? "T" + r["id"])
             .Select(g =>
@@ -247,13 +292,15 @@ public static class Documents
                 };
                 foreach (var row in g)
                     trade[kinds[(string)row["kind"]].Stage switch { "middle1" => "middleTrade1Id", var stage => stage + "TradeId" }] = row["id"];
-                return trade;
-            }));
+                var closed = (string)trade["state"] is "Rejected" or "ExecutionReport";
+                return In(q["stages"], g.Select(r => (JToken)kinds[(string)r["kind"]].Stage).ToArray()) && ((bool?)q["archive"] ?? false) == closed
+                    && Named(q, trade) && Matches(q, trade, last) ? trade : null;
+            }).Where(t => t != null));
 
         // Market trades are seeded; lists and a get without content inclusion leave their content out.
         var market = b["marketTrades"];
         JObject MarketTrade(JObject trade, bool content) => content ? trade : new JObject(trade.Properties().Where(p => p.Name != "content")) { ["content"] = "" };
-        b.Feeds.Bind("marketTrades", q => market.All.Select(t => MarketTrade(t, false)));
+        b.Feeds.Bind("marketTrades", q => market.All.Where(t => Named(q, t) && Matches(q, t)).Select(t => MarketTrade(t, false)));
         b.Post("/api/marketTrade/get", c => new
         {
             trade = MarketTrade(market.Get(c["id"], "market trade"), (string)c["includeContent"] is { } include && include != "NONE"),
