@@ -71,7 +71,7 @@ public sealed class Backend
         ["documentError"] = null, ["fieldErrors"] = fieldErrors ?? [], ["xmlErrors"] = new JArray(), ["xml"] = null, ["hasAny"] = fieldErrors?.Count > 0,
     };
 
-    /// <summary>Serves a plain GET URL: the query's values are the call's body, the answer's "bytes" the response.</summary>
+    /// <summary>Serves a plain GET URL, without a sign-in (its query grants it, as a file link's guid): the query's values are the call's body, the answer's "bytes" the response.</summary>
     public void Get(string url, Func<Call, object> handler) => handlers["GET " + url] = handler;
 
     public JObject Account(string login) => this["accounts"].All.FirstOrDefault(a => (string)a["login"] == login);
@@ -103,7 +103,7 @@ public sealed class Backend
 
     public (int Status, JObject Body) Serve(HttpContext http, string url, string text)
     {
-        var user = UserOf(http);
+        var user = UserOf(http) ?? (url.StartsWith("GET ") ? new JObject() : null);
         if (user == null)
             return (401, new ApiError("E_NOT_AUTHORIZED", "Not authorized", "Не авторизован", 401).Body());
         if (!handlers.TryGetValue(url, out var handler))

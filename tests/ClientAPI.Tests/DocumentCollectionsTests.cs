@@ -34,8 +34,12 @@ public sealed class DocumentCollectionsTests(BackEndServer server) : IClassFixtu
         var connection = await server.ConnectAsync();
         var final = new FinalTradeContract { InstrumentId = "SU26238", Party1Id = "P1", Party2Id = "P2" };
         var (trade, other) = ((await connection.FinalTrades.CreateAsync(final)).Document.Id, (await connection.FinalTrades.CreateAsync(final)).Document.Id);
-        var amendment = (await connection.FinalTrades.StartAmendAsync(trade, 1)).Amendment.Id;
-        var termination = (await connection.FinalTrades.StartTerminationAsync(trade, 1)).Termination.Id;
+        await connection.FinalTrades.SendAsync(trade, 1);
+        await connection.FinalTrades.SignAsync(trade, 2, "signature");
+        await connection.FinalTrades.ViseAsync(trade, 3, "visa");
+        await connection.FinalTrades.AcceptAsync(trade, 4);
+        var amendment = (await connection.FinalTrades.StartAmendAsync(trade, 5)).Amendment.Id;
+        var termination = (await connection.FinalTrades.StartTerminationAsync(trade, 5)).Termination.Id;
         var report = (await connection.TradeExecutionReports.CreateAsync(new TradeExecutionReportContract { FinalTradeId = trade })).Document.Id;
         await connection.TradeExecutionReports.CreateAsync(new TradeExecutionReportContract { FinalTradeId = other });
 
@@ -47,11 +51,11 @@ public sealed class DocumentCollectionsTests(BackEndServer server) : IClassFixtu
         Assert.Equal([amendment, termination, report], new IEnumerable<string>[] { amendments.Current.Keys, terminations.Current.Keys, rows.Current.Keys }.Select(k => Assert.Single(k)));
 
         await connection.TradeAmendmentses.SendAsync(amendment, 1);
-        await connection.TradeTerminationReports.SignAsync(termination, 1, "signature");
-        await connection.TradeExecutionReports.AcceptAsync(report, 1);
+        await connection.TradeTerminationReports.DeleteAsync(termination, 1);
+        await connection.TradeExecutionReports.SendAsync(report, 1);
         await amendments.WaitAsync(r => r.Current[amendment].State.Id == "SENT");
-        await terminations.WaitAsync(r => r.Current[termination].State.Id == "SIGNED");
-        await rows.WaitAsync(r => r.Current[report].State.Id == "ACCEPTED");
+        await terminations.WaitAsync(r => r.Current[termination].State.Id == "DELETED");
+        await rows.WaitAsync(r => r.Current[report].State.Id == "SENT");
 
         Assert.True(reports.SupportsUpdate);
         await reports.UpdateAsync(new() { TradeId = other });
@@ -123,7 +127,8 @@ public sealed class DocumentCollectionsTests(BackEndServer server) : IClassFixtu
         Assert.True(all.Current.ContainsKey(theirs) && !own.Current.ContainsKey(theirs));
 
         var mine = (await connection.Quotes.CreateAsync(new QuoteContract { Instrument = "SU26238" })).Document.Id;
-        await connection.Quotes.CancelAsync(mine, 1);
+        await connection.Quotes.SendAsync(mine, 1);
+        await connection.Quotes.CancelAsync(mine, 2);
         foreach (var rows in new[] { own, all })
             await rows.WaitAsync(r => r.Messages.Contains("add " + mine) && r.Messages.Contains("update " + mine) && r.Current[mine].State.Id == "CANCELLED");
     }

@@ -41,6 +41,7 @@ public sealed class DocumentsTests(BackEndServer server) : IClassFixture<BackEnd
         var valid = await trades.ValidateAsync(id, 2, updated);
         Assert.True(valid.Document.IsValid);
         Assert.False(valid.Errors.HasAny);
+        Assert.False((await trades.UnlockAsync(id, 2)).Document.State.IsLocked);
 
         Assert.Equal("SENT", (await trades.SendAsync(id, 2)).Document.State.Id);
         Assert.Equal("SIGNED", (await trades.SignAsync(id, 3, "signature")).Document.State.Id);
@@ -48,7 +49,9 @@ public sealed class DocumentsTests(BackEndServer server) : IClassFixture<BackEnd
         var accepted = (await trades.AcceptAsync(id, 5)).Document;
         Assert.Equal(("ACCEPTED", 6), (accepted.State.Id, accepted.Revision));
         Assert.Contains(DocumentOperation.StartAmend, accepted.State.Actions);
-        Assert.False((await trades.UnlockAsync(id, 6)).Document.State.IsLocked);
+        var amendment = (await trades.StartAmendAsync<FrontTradeContract>(id, 6)).Amendment;
+        var restarted = (await trades.RestartAmendAsync<FrontTradeContract>(id, 6)).Amendment;
+        Assert.Equal((amendment.Id, "AMEND_RESTARTED", 2), (restarted.Id, restarted.State.Id, restarted.Revision));
 
         var history = (await trades.GetHistoryAsync(id)).Revisions;
         Assert.Equal(["CREATED", "UPDATED", "SENT", "SIGNED", "VISED", "ACCEPTED"], history.OrderBy(r => r.Key).Select(r => r.Value.Id));
@@ -57,6 +60,7 @@ public sealed class DocumentsTests(BackEndServer server) : IClassFixture<BackEnd
         Assert.Equal("CREATED", (await trades.GetAsync(id, 1)).Document.State.Id);
 
         Assert.Equal("CANCELLED", (await trades.CancelAsync(id, 6)).Document.State.Id);
+        Assert.Equal("E_NOT_ALLOWED", (await Assert.ThrowsAsync<ApiErrorException>(() => trades.AcceptAsync(id, 7))).Error.ErrorCode);
         Assert.Equal("DELETED", (await trades.DeleteAsync(id, 7)).Document.State.Id);
         Assert.Equal("RESTORED", (await trades.RestoreAsync(id, 8)).Document.State.Id);
         var replied = (await trades.ReplyAsync(id, 9)).Document;
@@ -111,32 +115,36 @@ public sealed class DocumentsTests(BackEndServer server) : IClassFixture<BackEnd
         var connection = await server.ConnectAsync();
         var trades = connection.FinalTrades;
         var trade = (await trades.CreateAsync(FinalTrade())).Document;
+        var filled = (await trades.ApplyTemplateAsync(trade.Id, 1, "TPL1")).Document;
+        Assert.Equal(("MA1", "TEMPLATE_APPLIED", 2), (filled.MasterAgreement, filled.State.Id, filled.Revision));
+        await trades.SendAsync(trade.Id, 2);
+        await trades.SignAsync(trade.Id, 3, "signature");
+        await trades.ViseAsync(trade.Id, 4, "visa");
+        await trades.AcceptAsync(trade.Id, 5);
 
-        var amended = await trades.StartAmendAsync(trade.Id, 1);
+        var amended = await trades.StartAmendAsync(trade.Id, 6);
         Assert.Equal((trade.Id, trade.Id, "SU26238"), (amended.Document.Id, amended.Amendment.FinalTradeId, amended.Amendment.InstrumentId));
-        var restarted = (await trades.RestartAmendAsync<TradeAmendmentContract>(trade.Id, 1)).Amendment;
+        var restarted = (await trades.RestartAmendAsync<TradeAmendmentContract>(trade.Id, 6)).Amendment;
         Assert.Equal((amended.Amendment.Id, "AMEND_RESTARTED", 2), (restarted.Id, restarted.State.Id, restarted.Revision));
         Assert.Equal("AMEND_CANCELLED", (await connection.TradeAmendmentses.CancelAmendAsync(restarted.Id, 2)).Document.State.Id);
 
-        var termination = (await trades.StartTerminationAsync(trade.Id, 1)).Termination;
+        var termination = (await trades.StartTerminationAsync(trade.Id, 6)).Termination;
         Assert.Equal((trade.Id, "CREATED"), (termination.FinalTradeId, termination.State.Id));
         Assert.Equal("TERMINATION_CANCELLED", (await connection.TradeTerminationReports.CancelTerminationAsync(termination.Id, 1)).Document.State.Id);
 
         var other = (await trades.CreateAsync(FinalTrade())).Document;
-        var matched = await trades.MatchAsync<FinalTradeContract>(trade.Id, 1, other.Id, 1);
+        var matched = await trades.MatchAsync<FinalTradeContract>(trade.Id, 6, other.Id, 1);
         Assert.Equal(("MATCHED", 2, 1, 1), (matched.Document.State.Id, matched.Incoming.Revision, matched.Document.Marks.Length, matched.Incoming.Marks.Length));
-
-        var filled = (await trades.ApplyTemplateAsync(trade.Id, 2, "TPL1")).Document;
-        Assert.Equal(("MA1", "TEMPLATE_APPLIED", 3), (filled.MasterAgreement, filled.State.Id, filled.Revision));
     }
 
     [Fact]
-    public async Task A_final_trade_file_is_downloaded_through_its_link()
+    public async Task A_final_trade_is_read_without_its_content_and_its_file_downloaded_on_a_new_connection()
     {
         var trades = (await server.ConnectAsync()).FinalTrades;
         var id = (await trades.CreateAsync(FinalTrade("<trade id=\"7\"/>"))).Document.Id;
+        Assert.Equal((null, "<trade id=\"7\"/>"), ((await trades.GetAsync(id, 1, ContentInclusionMode.None)).Document.Content, (await trades.GetAsync(id)).Document.Content));
         var link = await trades.GetFileLinkAsync(id);
         Assert.Contains(link.Id.ToString("D"), link.Url);
-        Assert.Equal("<trade id=\"7\"/>", Encoding.UTF8.GetString(await trades.GetFileLinkAsync(link)));
+        Assert.Equal("<trade id=\"7\"/>", Encoding.UTF8.GetString(await server.Connection().FinalTrades.GetFileLinkAsync(link)));
     }
 }

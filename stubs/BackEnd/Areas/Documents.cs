@@ -2,6 +2,7 @@
 // document collections (one store of documents with their revisions behind every document service),
 // their feeds, generic and market trades and final trade files. Not the real server.
 using System.Text;
+using System.Text.RegularExpressions;
 using Newtonsoft.Json.Linq;
 
 namespace BackEnd.Areas;
@@ -11,10 +12,10 @@ public static class Documents
     /// <summary>
     /// One document service: its base URL, the kind (store name, and feed name where it has a feed), the keys
     /// a valid document has, the kinds its copies and amendments make, the key by which an amendment or
-    /// report names its source, and a trade's stage.
+    /// report names its source ("target" unless named), and a trade's stage.
     /// </summary>
     private sealed record Kind(string Url, string Name, string Required, bool Feed = false, string CopyTo = null,
-        string AmendTo = null, string Link = null, string Stage = null);
+        string AmendTo = null, string Link = "target", string Stage = null);
 
     private static readonly Kind[] Kinds =
     [
@@ -35,16 +36,16 @@ public static class Documents
         new("/api/rfq/", "rfq", "instrument", Feed: true),
     ];
 
-    /// <summary>What may be done next in each state.</summary>
+    /// <summary>What may be done next in each state: an operation named here is refused where the latest revision does not offer it.</summary>
     private static readonly Dictionary<string, string> Next = new()
     {
-        ["CREATED"] = "lock update validate send delete copy apply_template",
-        ["UPDATED"] = "update validate send delete unlock",
+        ["CREATED"] = "lock update validate send delete copy apply_template cancel_amend cancel_termination",
+        ["UPDATED"] = "update validate send delete unlock cancel_amend cancel_termination",
         ["SENT"] = "sign cancel reply",
         ["SIGNED"] = "vise cancel",
         ["VISED"] = "accept cancel",
-        ["ACCEPTED"] = "copy match start_amend start_termination cancel",
-        ["MATCHED"] = "start_amend start_termination cancel",
+        ["ACCEPTED"] = "copy match start_amend restart_amend start_termination cancel",
+        ["MATCHED"] = "start_amend restart_amend start_termination cancel",
         ["TEMPLATE_APPLIED"] = "update validate send delete",
         ["CANCELLED"] = "delete",
         ["DELETED"] = "restore destroy",
@@ -116,8 +117,7 @@ public static class Documents
         JObject Derived(string kind, JObject source)
         {
             var doc = Content(source, newDocument: true);
-            if (kinds[kind].Link is { } link)
-                (doc[link], doc["amendment"]) = (source["id"], true);
+            (doc[kinds[kind].Link], doc["amendment"]) = (source["id"], true);
             return doc;
         }
         JObject SetLock(Call c, string kind, bool locked)
@@ -132,7 +132,16 @@ public static class Documents
         foreach (var kind in Kinds)
         {
             var name = kind.Name;
-            void Post(string operation, Func<Call, object> handler) => b.Post(kind.Url + operation, handler);
+            // An operation the state table names (in snake case) is served only where the document's latest revision offers it.
+            void Post(string operation, Func<Call, object> handler) => b.Post(kind.Url + operation, c =>
+            {
+                var action = Regex.Replace(operation, "[A-Z]", m => "_" + m.Value.ToLowerInvariant());
+                var state = Next.Values.Any(v => v.Split(' ').Contains(action)) ? Latest(Row(name, c["id"]))["state"] : null;
+                if (state?["actions"].Any(a => (string)a == action) == false)
+                    throw new ApiError("E_NOT_ALLOWED", $"Document {c["id"]} in state {state["id"]} does not allow {action}",
+                        $"Документ {c["id"]} в состоянии {state["id"]} не допускает операцию {action}");
+                return handler(c);
+            });
             Post("create", c =>
             {
                 var doc = Create(c, name, (JObject)c["document"]);
@@ -141,8 +150,10 @@ public static class Documents
             Post("get", c =>
             {
                 var row = Row(name, c["id"]);
-                var rev = c["rev"]?.Type == JTokenType.Integer ? Revisions(row).FirstOrDefault(r => (int)r["rev"] == (int)c["rev"]) : Latest(row);
-                return new { document = rev ?? throw ApiError.NotFound($"revision {c["rev"]} of document {c["id"]}") };
+                var rev = (c["rev"]?.Type == JTokenType.Integer ? Revisions(row).FirstOrDefault(r => (int)r["rev"] == (int)c["rev"]) : Latest(row))
+                    ?? throw ApiError.NotFound($"revision {c["rev"]} of document {c["id"]}");
+                // The content only where the request asks for it, as for market trades.
+                return new { document = (string)c["includeContent"] is null or "NONE" ? new JObject(rev.Children<JProperty>().Where(p => p.Name != "content")) : rev };
             });
             Post("lock", c => new { document = SetLock(c, name, true) });
             Post("unlock", c => new { document = SetLock(c, name, false) });
