@@ -117,6 +117,8 @@ public sealed class DocumentCollectionsTests(BackEndServer server) : IClassFixtu
         var quote = (await trader2.Quotes.CreateAsync(new QuoteContract { Instrument = "SU26238", QuoteRequestId = request, Price = 61.3m })).Document.Id;
         await replies.WaitAsync(r => r.Current.ContainsKey(quote));
         Assert.Empty(otherReplies.Current);
+        await requests.WaitAsync(r => r.Current[request].RepliesCount == 1);
+        Assert.Equal(0, requests.Current[other].RepliesCount);
     }
 
     [Fact]
@@ -160,6 +162,25 @@ public sealed class DocumentCollectionsTests(BackEndServer server) : IClassFixtu
 
         var final = (await connection.FinalTrades.CreateAsync(new FinalTradeContract { GenericTradeId = "G2", InstrumentId = "GAZP" })).Document.Id;
         await rows.WaitAsync(r => r.Messages.Contains("add G2") && r.Current["G2"].FinalTradeId == final);
+    }
+
+    [Fact]
+    public async Task A_generic_trade_state_follows_its_final_trade_and_its_amendment()
+    {
+        var connection = await server.ConnectAsync();
+        var trades = connection.FinalTrades;
+        var final = (await trades.CreateAsync(new FinalTradeContract { GenericTradeId = "G3", InstrumentId = "GAZP" })).Document.Id;
+        var rows = await Listed<GenericTradeContract>(r => connection.GenericTrades.SubscribeAsync(r));
+        Assert.Equal(("Processing", final, 1), (rows.Current["G3"].State, rows.Current["G3"].ActiveId, rows.Current["G3"].ActiveRevision));
+
+        await trades.SendAsync(final, 1);
+        await rows.WaitAsync(r => r.Current["G3"].State == "Negotiation");
+        await trades.SignAsync(final, 2, "signature");
+        await trades.ViseAsync(final, 3, "visa");
+        await trades.AcceptAsync(final, 4);
+        await rows.WaitAsync(r => r.Current["G3"].State == "Execution" && r.Current["G3"].AmendmentState == null);
+        await trades.StartAmendAsync(final, 5);
+        await rows.WaitAsync(r => r.Current["G3"].AmendmentState == "CREATED");
     }
 
     [Fact]

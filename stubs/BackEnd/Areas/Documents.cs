@@ -124,7 +124,14 @@ public static class Documents
                 ["actions"] = new JArray(Next[state].Split(' ')), ["changeDate"] = Backend.Timestamp(DateTime.UtcNow), ["changedBy"] = c.UserId,
             };
             Revisions(row).Add(doc);
+            CountReplies((string)row["kind"] == "quotes" ? doc["quoteRequestId"] : doc["id"]);
             return doc;
+        }
+        // A request for quote counts the quotes that name it, each time it or one of them is stored or destroyed.
+        void CountReplies(JToken request)
+        {
+            if (store.Find(request) is { } row && (string)row["kind"] == "rfq")
+                Latest(row)["repliesCount"] = Of("quotes").Count(d => (string)d["quoteRequestId"] == (string)request);
         }
         JObject Create(Call c, string kind, JObject doc)
             => Store(c, store.Put(new JObject { ["id"] = "D" + ++next, ["kind"] = kind, ["owner"] = c.Login, ["revisions"] = new JArray() }), doc, "CREATED");
@@ -223,7 +230,9 @@ public static class Documents
                 });
             Post("destroy", c =>
             {
-                store.Remove(Current(c, name)["id"]);
+                var row = Current(c, name);
+                store.Remove(row["id"]);
+                CountReplies(Latest(row)["quoteRequestId"]);
                 return null;
             });
             Post("getHistory", c => new { revisions = new JObject(Revisions(Row(name, c["id"])).Select(r => new JProperty((string)r["rev"], r["state"]))) });
@@ -288,23 +297,36 @@ public static class Documents
             .Where(d => (bool?)d["isTargeted"] != true && Named(q, d) && Matches(q, d)));
         b.Feeds.Bind("replyQuotes", q => Of("quotes").Where(d => d["quoteRequestId"]?.ToString() is { Length: > 0 } request
             && (q["requestId"] == null || request == (string)q["requestId"]) && Named(q, d)));
-        // One generic trade for each "trade" key (or each trade without one), naming its document at each stage.
+        // One generic trade for each "trade" key (or each trade without one), naming its document at each stage,
+        // its latest document as the active one, and the state of the latest amendment, termination and execution
+        // report of its final trade. Its state: Rejected where the latest document is cancelled or deleted,
+        // ExecutionReport where a termination or execution report is signed or accepted, Execution where the final
+        // trade is accepted or matched, Negotiation while a document is sent, signed, vised or replied, else Processing.
         // Stages compare without case; archive lists only the closed trades, and no archive the others.
         b.Feeds.Bind("genericTrades", q => store.All.Where(r => kinds[(string)r["kind"]].Stage != null)
             .GroupBy(r => (string)Latest(r)["trade"] ?? "T" + r["id"])
             .Select(g =>
             {
                 var last = Latest(g.Last());
+                var final = g.Where(r => (string)r["kind"] == "finalTrades").Select(Latest).LastOrDefault();
+                string StateOf(JObject doc) => (string)doc?["state"]["id"];
+                string Report(string kind) => final == null ? null : StateOf(Of(kind).LastOrDefault(d => (string)d["finalTradeId"] == (string)final["id"]));
+                var (amendment, termination, execution) = (Report("tradeAmendments"), Report("tradeTerminationReports"), Report("tradeExecutionReports"));
+                var state = StateOf(last) is "CANCELLED" or "DELETED" ? "Rejected"
+                    : termination is "SIGNED" or "ACCEPTED" || execution is "SIGNED" or "ACCEPTED" ? "ExecutionReport"
+                    : StateOf(final) is "ACCEPTED" or "MATCHED" ? "Execution"
+                    : g.Any(r => StateOf(Latest(r)) is "SENT" or "SIGNED" or "VISED" or "REPLIED") ? "Negotiation" : "Processing";
                 var trade = new JObject
                 {
                     ["id"] = g.Key, ["originStage"] = kinds[(string)g.First()["kind"]].Stage, ["instrument"] = last["instrument"],
                     ["party1"] = last["party1"] ?? last["party"], ["party2"] = last["party2"], ["tradeDate"] = last["tradeDate"], ["isValid"] = last["isValid"],
-                    ["state"] = last["state"]["id"], ["actions"] = last["state"]["actions"], ["isLocked"] = last["state"]["isLocked"], ["changeDate"] = last["state"]["changeDate"],
+                    ["state"] = state, ["actions"] = last["state"]["actions"], ["isLocked"] = last["state"]["isLocked"], ["changeDate"] = last["state"]["changeDate"],
+                    ["activeId"] = last["id"], ["activeRevision"] = last["rev"],
+                    ["amendmentState"] = amendment, ["terminationState"] = termination, ["executionState"] = execution,
                 };
                 foreach (var row in g)
                     trade[kinds[(string)row["kind"]].Stage switch { "middle1" => "middleTrade1Id", var stage => stage + "TradeId" }] = row["id"];
-                var closed = (string)trade["state"] is "Rejected" or "ExecutionReport";
-                return In(q["stages"], g.Select(r => (JToken)kinds[(string)r["kind"]].Stage).ToArray()) && ((bool?)q["archive"] ?? false) == closed
+                return In(q["stages"], g.Select(r => (JToken)kinds[(string)r["kind"]].Stage).ToArray()) && ((bool?)q["archive"] ?? false) == (state is "Rejected" or "ExecutionReport")
                     && Named(q, trade) && Matches(q, trade, last) ? trade : null;
             }).Where(t => t != null));
 
