@@ -180,8 +180,9 @@ namespace SELLATIX.ClientAPI.DataFeed
 				var httpEx = e as HttpClientException;
 				// Only a 401 triggers a token refresh and reconnect; every other error goes
 				// straight to the feed error event. SignalR leaves Response null when a POST
-				// (poll, send) fails, so such a failure is a feed error too.
-				if (httpEx?.Response != null && httpEx.Response.StatusCode == System.Net.HttpStatusCode.Unauthorized)
+				// (connect, poll, send) fails, and gives the response only as the message text
+				// ("StatusCode: 401, ..."), so a 401 is read from there too.
+				if (httpEx?.Response?.StatusCode == System.Net.HttpStatusCode.Unauthorized || httpEx?.Message.StartsWith("StatusCode: 401,") == true)
 				{
 					try
 					{

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Microsoft.AspNet.SignalR.Client;
@@ -55,11 +56,22 @@ namespace SELLATIX.ClientAPI.DataFeed
         public Task<ISubscription<T, TFilter>> SubscribeAsync(ISubscriptionListener<T> listener, string ticker, TFilter filter)
         {
             var subscription = new Subscription(this, listener, ticker ?? Guid.NewGuid().ToString("N"), filter);
-            // Registered before the call, since the server may send rows before it answers.
-            subscriptions[subscription.Ticker] = subscription;
-            return proxy.Invoke(SubscribeMethod, subscription.Ticker, filter)
-                .Catch(e => subscriptions.TryRemove(subscription.Ticker, out _))
-                .Then(() => (ISubscription<T, TFilter>)subscription);
+            // Registered before the call, since the server may send rows before it answers. The
+            // server knows a subscription by its ticker, so the ticker of a live one is refused.
+            if (!subscriptions.TryAdd(subscription.Ticker, subscription))
+                throw new InvalidOperationException("Ticker " + subscription.Ticker + " is already subscribed on feed " + name);
+            try
+            {
+                return proxy.Invoke(SubscribeMethod, subscription.Ticker, filter)
+                    .Catch(e => subscriptions.TryRemove(subscription.Ticker, out _))
+                    .Then(() => (ISubscription<T, TFilter>)subscription);
+            }
+            catch
+            {
+                // SignalR refuses the call at once while the feed is not connected.
+                subscriptions.TryRemove(subscription.Ticker, out _);
+                throw;
+            }
         }
 
         public Task OnReconnectedAsync()
@@ -107,8 +119,10 @@ namespace SELLATIX.ClientAPI.DataFeed
 
             public void Dispose()
             {
-                if (feed.subscriptions.TryRemove(Ticker, out _))
-                    feed.proxy.Invoke(UnsubscribeMethod, Ticker);
+                // Only this subscription is removed. While the feed is down SignalR refuses the call at
+                // once, and the server has no subscription left to end.
+                if (((ICollection<KeyValuePair<string, Subscription>>)feed.subscriptions).Remove(new KeyValuePair<string, Subscription>(Ticker, this)))
+                    try { feed.proxy.Invoke(UnsubscribeMethod, Ticker); } catch (InvalidOperationException) { }
             }
         }
     }

@@ -82,6 +82,9 @@ public sealed class Backend
         return header.StartsWith("Bearer ") && accessTokens.TryGetValue(header[7..], out var login) ? Account(login) : null;
     }
 
+    /// <summary>Seconds an access token lives; null: until its account is signed out.</summary>
+    public double? TokenLifetime { get; init; }
+
     /// <summary>Signs a user in: a new token pair for that login.</summary>
     public JObject Tokens(string login)
     {
@@ -89,16 +92,19 @@ public sealed class Backend
         var refresh = Guid.NewGuid().ToString("N");
         accessTokens[access] = login;
         refreshTokens[refresh] = login;
+        if (TokenLifetime is { } seconds)
+            _ = Task.Delay(TimeSpan.FromSeconds(seconds)).ContinueWith(t => accessTokens.TryRemove(access, out _));
         return new JObject { ["success"] = true, ["access_token"] = access, ["token_type"] = "bearer", ["refresh_token"] = refresh };
     }
 
     public bool UseRefreshToken(string refresh, out string login) => refreshTokens.TryRemove(refresh ?? "", out login);
 
-    /// <summary>Ends every session of a login, as when the account is blocked or deleted.</summary>
+    /// <summary>Ends every session of a login, access and refresh tokens, as when the account is blocked or deleted.</summary>
     public void SignOut(string login)
     {
-        foreach (var token in accessTokens.Where(t => t.Value == login).Select(t => t.Key).ToList())
-            accessTokens.TryRemove(token, out _);
+        foreach (var tokens in new[] { accessTokens, refreshTokens })
+            foreach (var token in tokens.Where(t => t.Value == login).Select(t => t.Key).ToList())
+                tokens.TryRemove(token, out _);
     }
 
     public (int Status, JObject Body) Serve(HttpContext http, string url, string text)

@@ -15,7 +15,9 @@ public static class Program
         var builder = WebApplication.CreateBuilder(new WebApplicationOptions { Args = args, ContentRootPath = AppContext.BaseDirectory });
         builder.Logging.SetMinimumLevel(LogLevel.Warning);
         var app = builder.Build();
-        var backend = new Backend(JObject.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "seed.json"))));
+        // --token-lifetime <seconds>: access tokens expire that long after they are given; without it none expire.
+        var backend = new Backend(JObject.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "seed.json"))))
+            { TokenLifetime = app.Configuration.GetValue<double?>("token-lifetime") };
 
         app.MapPost("/api/token/get", async http =>
         {

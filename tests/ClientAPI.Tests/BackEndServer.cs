@@ -9,16 +9,19 @@ namespace ClientAPI.Tests;
 /// Starts the back end stand-in (stubs/BackEnd) in this process on a free loopback port, with a
 /// fresh state from its seed, once for each test class that uses it.
 /// </summary>
-public sealed class BackEndServer : IAsyncLifetime
+public class BackEndServer : IAsyncLifetime
 {
     private WebApplication app;
     private readonly List<SellatixConnection> connections = [];
 
     public string Url { get; private set; }
 
+    /// <summary>The stand-in's command line past --urls.</summary>
+    protected virtual string[] Args => [];
+
     public async Task InitializeAsync()
     {
-        app = BackEnd.Program.Create(["--urls", "http://127.0.0.1:0"]);
+        app = BackEnd.Program.Create(["--urls", "http://127.0.0.1:0", .. Args]);
         await app.StartAsync();
         Url = app.Urls.First();
     }
@@ -52,6 +55,12 @@ public sealed class BackEndServer : IAsyncLifetime
         Assert.Equal(SellatixConnectionState.Connected, connection.FeedConnectionState);
         return connection;
     }
+}
+
+/// <summary>The stand-in with access tokens that expire after two seconds.</summary>
+public sealed class ShortTokenServer : BackEndServer
+{
+    protected override string[] Args => ["--token-lifetime", "2"];
 }
 
 /// <summary>Keeps the rows a subscription was sent, and the messages in the order they came.</summary>

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace ClientAPI.Tests;
 
-public sealed class SessionTests(BackEndServer server) : IClassFixture<BackEndServer>
+public sealed class SessionTests(BackEndServer server, ShortTokenServer shortTokens) : IClassFixture<BackEndServer>, IClassFixture<ShortTokenServer>
 {
     [Fact]
     public void Settings_are_refused_without_endpoint_credential_or_transport()
@@ -82,7 +82,8 @@ public sealed class SessionTests(BackEndServer server) : IClassFixture<BackEndSe
         Assert.Equal("E_NOT_AUTHORIZED", error.Error.ErrorCode);
         Assert.Equal(AuthState.Disconnected, trader.AuthState);
         Assert.Equal(SellatixConnectionState.Disconnected, trader.FeedConnectionState);
-        // The feed's next poll is refused too, and reaches the caller as a feed error.
+        // The feed's next poll is refused too; the refresh it then tries is refused as well, and
+        // reaches the caller as a feed error.
         await feedError.Task.WaitAsync(TimeSpan.FromSeconds(15));
     }
 
@@ -112,5 +113,65 @@ public sealed class SessionTests(BackEndServer server) : IClassFixture<BackEndSe
         await connection.Parties.UpdateAsync("P2", new PartyContract { Email = "new@p2.example" });
         await Task.Delay(500);
         Assert.Empty(rows.Messages);
+    }
+
+    [Fact]
+    public async Task A_subscribe_before_connect_fails_and_leaves_no_subscription()
+    {
+        var connection = server.Connection();
+        var rows = new Rows<PartyContract>();
+        await Assert.ThrowsAsync<InvalidOperationException>(() => connection.Parties.SubscribeAsync(rows));
+        await connection.ConnectAsync();
+        await Task.Delay(500);
+        Assert.Empty(rows.Messages);
+    }
+
+    [Fact]
+    public async Task Dispose_after_the_feed_is_down_does_not_throw()
+    {
+        var connection = await server.ConnectAsync();
+        var subscription = await connection.Parties.SubscribeAsync(new Rows<PartyContract>());
+        connection.Dispose();
+        subscription.Dispose();
+    }
+
+    [Fact]
+    public async Task A_live_ticker_is_refused_and_the_first_subscription_keeps_its_rows()
+    {
+        var connection = await server.ConnectAsync();
+        var rows = new Rows<PartyContract>();
+        using var subscription = await connection.Parties.SubscribeAsync(rows, "P");
+        await rows.EndOfStreamAsync();
+        await Assert.ThrowsAsync<InvalidOperationException>(() => connection.Parties.SubscribeAsync(new Rows<PartyContract>(), "P"));
+
+        await connection.Parties.UpdateAsync("P1", new PartyContract { Email = "reused@p1.example" });
+        await rows.WaitAsync(r => r.Current["P1"].Email == "reused@p1.example");
+    }
+
+    [Fact]
+    public async Task An_expired_token_is_refreshed_and_the_feed_sends_its_rows_again()
+    {
+        var connection = await shortTokens.ConnectAsync();
+        var rows = new Rows<PartyContract>();
+        using var subscription = await connection.Parties.SubscribeAsync(rows);
+        await rows.EndOfStreamAsync();
+        rows.Clear();
+        await rows.WaitAsync(r => r.Messages.Contains("reset"));
+        await rows.EndOfStreamAsync();
+        Assert.Equal(["P1"], rows.Current.Keys);
+        Assert.Equal(AuthState.Connected, connection.AuthState);
+    }
+
+    [Fact]
+    public async Task A_blocked_accounts_feed_ends_the_sign_in()
+    {
+        // On the second stand-in, since the first one's trader2 is blocked by the test above.
+        var trader = await shortTokens.ConnectAsync("trader2");
+        var feedError = new TaskCompletionSource<Exception>();
+        trader.FeedError += (_, e) => feedError.TrySetResult(e.Exception);
+        await (await shortTokens.ConnectAsync("sysadmin", system: true)).Accounts.BlockAsync(2);
+
+        Assert.Equal("E_INVALID_REFRESH_TOKEN", (await feedError.Task.WaitAsync(TimeSpan.FromSeconds(15))).Message);
+        Assert.Equal(AuthState.Disconnected, trader.AuthState);
     }
 }
