@@ -182,15 +182,19 @@ public static class Documents
         {
             var name = kind.Name;
             // An operation the state table names (in snake case) is served only where the document's latest revision offers it.
-            void Post(string operation, Func<Call, object> handler) => b.Post(kind.Url + operation, c =>
+            void Post(string operation, Func<Call, object> handler)
             {
                 var action = Regex.Replace(operation, "[A-Z]", m => "_" + m.Value.ToLowerInvariant());
-                var state = Next.Values.Any(v => v.Split(' ').Contains(action)) ? Latest(Row(name, c["id"]))["state"] : null;
-                if (state?["actions"].Any(a => (string)a == action) == false)
-                    throw new ApiError("E_NOT_ALLOWED", $"Document {c["id"]} in state {state["id"]} does not allow {action}",
-                        $"Документ {c["id"]} в состоянии {state["id"]} не допускает операцию {action}");
-                return handler(c);
-            });
+                var inTable = Next.Values.Any(v => v.Split(' ').Contains(action));
+                b.Post(kind.Url + operation, c =>
+                {
+                    var state = inTable ? Latest(Row(name, c["id"]))["state"] : null;
+                    if (state?["actions"].Any(a => (string)a == action) == false)
+                        throw new ApiError("E_NOT_ALLOWED", $"Document {c["id"]} in state {state["id"]} does not allow {action}",
+                            $"Документ {c["id"]} в состоянии {state["id"]} не допускает операцию {action}");
+                    return handler(c);
+                });
+            }
             Post("create", c =>
             {
                 var doc = Create(c, name, (JObject)c["document"]);
