@@ -75,6 +75,8 @@ public sealed class DocumentCollectionsTests(BackEndServer server) : IClassFixtu
 
         var (copied, amendment) = (await copy(record), await amend(record));
         await rows.WaitAsync(r => r.Current.ContainsKey(copied.Id) && r.Current.ContainsKey(amendment.Id));
+        var restarted = (await records.RestartAmendAsync<TDraft>(record.Id, record.Revision)).Amendment;
+        Assert.Equal((amendment.Id, amendment.Revision + 1, "AMEND_RESTARTED"), (restarted.Id, restarted.Revision, restarted.State.Id));
         return (copied, amendment);
     }
 
