@@ -156,7 +156,7 @@ namespace SELLATIX.ClientAPI
         /// Подписки нет
         /// </summary>
         [PublicAPI]
-        public const string E_NOT_SUBSCRIBED = "E_NOT_SUBSCRIBED ";
+        public const string E_NOT_SUBSCRIBED = "E_NOT_SUBSCRIBED";
 
         /// <summary>
         /// Недопустимое рабочее время.

@@ -20,7 +20,7 @@ namespace SELLATIX.ClientAPI.Calendar
         /// Day of week is serialized through StringEnumConverter, so the JSON carries the day's
         /// name rather than its numeric value.
         /// </summary>
-        [JsonProperty("day", ItemConverterType = typeof (StringEnumConverter))]
+        [JsonProperty("day"), JsonConverter(typeof (StringEnumConverter))]
         public DayOfWeek DayOfWeek { get; set; }
 
         [JsonProperty("isHoliday")]

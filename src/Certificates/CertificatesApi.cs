@@ -96,7 +96,11 @@ namespace SELLATIX.ClientAPI.Certificates
 
         internal Task<ListResponse> ListStoreAsync(string partyId, string thumbprint, CancellationToken cancellationToken = default(CancellationToken))
         {
-            return http.PostAsync<ListResponse>("/api/certificate/listStore", cancellationToken);
+            return http.PostAsync<RegisterFromStoreRequest, ListResponse>("/api/certificate/listStore", new RegisterFromStoreRequest
+            {
+                PartyId = partyId,
+                Thumbprint = thumbprint,
+            }, cancellationToken);
         }
     }
 }

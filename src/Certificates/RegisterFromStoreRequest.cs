@@ -3,7 +3,8 @@ using Newtonsoft.Json;
 namespace SELLATIX.ClientAPI.Certificates
 {
     /// <summary>
-    /// Registers a certificate by thumbprint rather than by content.
+    /// Names a certificate by thumbprint rather than by content: registers it, or narrows the store
+    /// listing to it and the party.
     /// </summary>
     internal sealed class RegisterFromStoreRequest
     {

@@ -97,7 +97,7 @@ namespace SELLATIX.ClientAPI.DataFeed
 
 			return this.connection
 				.Start(autoTransport)
-				.ContinueWith(_ => { });
+				.ContinueWith(t => t.GetAwaiter().GetResult());
 		}
 
 		private void OnConnectionStateChanged(StateChange change)
@@ -125,12 +125,13 @@ namespace SELLATIX.ClientAPI.DataFeed
 					throw new ArgumentOutOfRangeException();
 			}
 
-			// On each connect the token is copied again and every feed is told to resubscribe, as
-			// after a reconnect.
+			// On each connect the token is copied again and every feed is told to resubscribe; after
+			// a reconnect the Reconnected event does that, so it is not done twice.
 			if (change.NewState == ConnectionState.Connected)
 			{
 				this.httpClient.Token = this.sellatixConnection.AccessToken;
-				this.OnConnectionReconnected();
+				if (change.OldState != ConnectionState.Reconnecting)
+					this.OnConnectionReconnected();
 			}
 		}
 
@@ -147,9 +148,10 @@ namespace SELLATIX.ClientAPI.DataFeed
 			foreach (var adapter in this.adapters.Values)
 				tasks[index++] = adapter.OnReconnectedAsync();
 
-			// Waiting runs on a separate task so the SignalR event thread is not blocked;
-			// exceptions from the wait are not observed.
-			Task.Factory.StartNew(() => Task.WaitAll(tasks));
+			// Waiting runs on a separate task so the SignalR event thread is not blocked; a failed
+			// resubscribe is handled as a connection error.
+			Task.Factory.StartNew(() => Task.WaitAll(tasks))
+				.ContinueWith(t => this.HandleConnectionError(t.Exception), TaskContinuationOptions.OnlyOnFaulted);
 		}
 
 		private void OnConnectionError(Exception e)

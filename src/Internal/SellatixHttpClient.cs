@@ -65,14 +65,15 @@ namespace SELLATIX.ClientAPI.Internal
 		public Task<TResponse> PostAsync<TRequest, TResponse>(string uri, TRequest request, CancellationToken cancellationToken = default (CancellationToken), bool processErrorResponse = true, bool authorizeRequest = true) where TResponse : new()
 		{
 			var c = new ObjectContent<TRequest>(request, serializerSettings);
+			var post = new HttpRequestMessage(HttpMethod.Post, uri) { Content = c };
 			if (authorizeRequest)
 			{
-				// This sets a header shared by every request on this HttpClient, so later requests
-				// keep the token even when authorizeRequest is false.
-				http.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", connection.AccessToken);
+				// The header is set on this request alone, so concurrent requests do not share it
+				// and a request with authorizeRequest false carries no token.
+				post.Headers.Authorization = new AuthenticationHeaderValue("Bearer", connection.AccessToken);
 			}
 
-			return http.PostAsync(uri, c, cancellationToken)
+			return http.SendAsync(post, cancellationToken)
 				.Then(response => response.Content.ReadAsStringAsync().Then(json =>
 				{
 					if (!response.IsSuccessStatusCode)

@@ -42,9 +42,10 @@ namespace SELLATIX.ClientAPI.Security
 				authorizeRequest: true
 			);
 
-			// Only the two tokens are kept; an error code from a failed reply is dropped, leaving
-			// both tokens null.
-			return task.Then(response => new AuthorizationToken(response.AccessToken, response.RefreshToken));
+			// Only the two tokens are kept; a failed reply throws its error code.
+			return task.Then(response => response.Success
+				? new AuthorizationToken(response.AccessToken, response.RefreshToken)
+				: throw new Error { ErrorCode = response.ErrorCode }.ToException());
 		}
 
 		public static Task<AuthorizationToken> RefreshAuthorizationTokenAsync(this SellatixHttpClient http, string refreshToken, CancellationToken cancellationToken)

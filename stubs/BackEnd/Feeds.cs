@@ -40,7 +40,7 @@ public sealed class Feeds(Backend backend)
                     return null;
                 case "update":
                     if (subscription == null)
-                        throw new InvalidOperationException("Unknown ticker " + ticker);
+                        throw new InvalidOperationException("E_NOT_SUBSCRIBED");
                     subscription.Filter = call.Args.Count > 1 ? call.Args[1] : null;
                     Refresh(subscription);
                     return null;

@@ -1,3 +1,4 @@
+using Microsoft.AspNet.SignalR.Client;
 using SELLATIX.ClientAPI;
 using SELLATIX.ClientAPI.Parties;
 using Xunit;
@@ -64,7 +65,8 @@ public sealed class SessionTests(BackEndServer server, ShortTokenServer shortTok
     public async Task Wrong_password_fails_to_connect()
     {
         var connection = server.Connection("trader1", "wrong");
-        await Assert.ThrowsAnyAsync<Exception>(() => connection.ConnectAsync());
+        var error = await Assert.ThrowsAsync<ApiErrorException>(() => connection.ConnectAsync());
+        Assert.Equal("E_INVALID_GRANT", error.Error.ErrorCode);
         Assert.Equal(AuthState.Disconnected, connection.AuthState);
         Assert.False(connection.IsAuthorized);
     }
@@ -113,6 +115,23 @@ public sealed class SessionTests(BackEndServer server, ShortTokenServer shortTok
         await connection.Parties.UpdateAsync("P2", new PartyContract { Email = "new@p2.example" });
         await Task.Delay(500);
         Assert.Empty(rows.Messages);
+        var error = await Assert.ThrowsAsync<HubException>(() => subscription.UpdateAsync(new FilterParameters()));
+        Assert.Equal(ErrorCodes.E_NOT_SUBSCRIBED, error.Message);
+    }
+
+    [Fact]
+    public async Task A_feed_that_cannot_start_fails_the_connect()
+    {
+        // The stand-in serves long polling alone.
+        using var connection = new SellatixConnection(new SellatixConnectionSettings
+        {
+            Endpoint = server.Url,
+            Credential = SellatixCredential.Plain("trader1", "trader1-pass"),
+            Transports = DataFeedTransport.ServerSentEvents,
+        });
+        await Assert.ThrowsAnyAsync<Exception>(() => connection.ConnectAsync());
+        Assert.Equal(AuthState.Disconnected, connection.AuthState);
+        Assert.False(connection.IsAuthorized);
     }
 
     [Fact]
