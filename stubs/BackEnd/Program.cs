@@ -25,8 +25,8 @@ public static class Program
             var login = (string)body["username"];
             var user = (backend.Seed["users"] as JArray).FirstOrDefault(u => (string)u["login"] == login);
             // The system user signs in with the "syscredential" grant alone, every other user with "password".
-        // A refused sign-in is the token reply's failure form, success false and the error code, with HTTP 200.
             var grant = user?.Value<bool>("system") == true ? "syscredential" : "password";
+            // A refused sign-in is the token reply's failure form, success false and the error code, with HTTP 200.
             if (user == null || (string)user["password"] != (string)body["password"] || (string)body["grant_type"] != grant
                 || backend.Account(login)?.Value<string>("state") is "BLOCKED" or "DELETED")
                 await Write(http, 200, new ApiError("E_INVALID_GRANT", "Wrong login or password", "Неверный логин или пароль").Body());

@@ -34,14 +34,14 @@ public class BackEndServer : IAsyncLifetime
     }
 
     /// <summary>A connection to the stand-in that is not yet signed in; disposed with the server.</summary>
-    public SellatixConnection Connection(string login = "trader1", string password = null, bool system = false)
+    public SellatixConnection Connection(string login = "trader1", string password = null, bool system = false, DataFeedTransport transports = DataFeedTransport.LongPolling)
     {
         password ??= login + "-pass";
         var connection = new SellatixConnection(new SellatixConnectionSettings
         {
             Endpoint = Url,
             Credential = system ? SellatixCredential.System(login, password) : SellatixCredential.Plain(login, password),
-            Transports = DataFeedTransport.LongPolling,
+            Transports = transports,
         });
         connections.Add(connection);
         return connection;

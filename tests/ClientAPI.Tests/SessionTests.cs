@@ -123,12 +123,7 @@ public sealed class SessionTests(BackEndServer server, ShortTokenServer shortTok
     public async Task A_feed_that_cannot_start_fails_the_connect()
     {
         // The stand-in serves long polling alone.
-        using var connection = new SellatixConnection(new SellatixConnectionSettings
-        {
-            Endpoint = server.Url,
-            Credential = SellatixCredential.Plain("trader1", "trader1-pass"),
-            Transports = DataFeedTransport.ServerSentEvents,
-        });
+        var connection = server.Connection(transports: DataFeedTransport.ServerSentEvents);
         await Assert.ThrowsAnyAsync<Exception>(() => connection.ConnectAsync());
         Assert.Equal(AuthState.Disconnected, connection.AuthState);
         Assert.False(connection.IsAuthorized);
