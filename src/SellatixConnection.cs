@@ -89,7 +89,7 @@ namespace SELLATIX.ClientAPI
         private readonly SettlementAccountsApi settlementAccountsApi;
         private readonly SettlementSchemesApi settlementSchemesApi;
         private readonly CurrencyQuotesApi currencyQuotesApi;
-        private readonly ClientsListApi сlientsListApi;
+        private readonly ClientsListApi clientsListApi;
         private readonly StandardPricesApi standardPricesApi;
         private readonly SystemManagerApi systemManagerApi;
 
@@ -159,7 +159,7 @@ namespace SELLATIX.ClientAPI
             settlementAccountsApi = new SettlementAccountsApi(httpClient, dataFeedConnection);
             settlementSchemesApi = new SettlementSchemesApi(httpClient, dataFeedConnection);
             currencyQuotesApi = new CurrencyQuotesApi(httpClient);
-            сlientsListApi = new ClientsListApi(httpClient, dataFeedConnection);
+            clientsListApi = new ClientsListApi(httpClient, dataFeedConnection);
             standardPricesApi = new StandardPricesApi(httpClient);
             systemManagerApi = new SystemManagerApi(httpClient);
 
@@ -268,7 +268,7 @@ namespace SELLATIX.ClientAPI
         [PublicAPI] public SettlementAccountsApi SettlementAccounts => settlementAccountsApi;
         [PublicAPI] public SettlementSchemesApi SettlementSchemes => settlementSchemesApi;
         [PublicAPI] public CurrencyQuotesApi CurrencyQuotes => currencyQuotesApi;
-        [PublicAPI] public ClientsListApi ClientList => сlientsListApi;
+        [PublicAPI] public ClientsListApi ClientList => clientsListApi;
         /// <summary>
         /// These two services are internal and are not part of the public surface.
         /// </summary>
