@@ -23,15 +23,15 @@ namespace SELLATIX.ClientAPI.Documents.Validation
         {
             var fieldErrors = new List<FieldValidationError>();
             var xmlErrors = new List<XmlValidationError>();
-            foreach (var e in errors)
+            foreach (var error in errors)
             {
                 // Only one document error is kept, so a later plain error replaces an earlier one.
-                if (e is XmlValidationError error)
-                    xmlErrors.Add(error);
-                else if (e is FieldValidationError fieldError)
+                if (error is XmlValidationError xmlError)
+                    xmlErrors.Add(xmlError);
+                else if (error is FieldValidationError fieldError)
                     fieldErrors.Add(fieldError);
                 else
-                    documentError = e;
+                    documentError = error;
             }
 
             this.fieldErrors = fieldErrors.ToArray();
