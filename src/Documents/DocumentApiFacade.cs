@@ -304,7 +304,7 @@ namespace SELLATIX.ClientAPI.Documents
         /// <summary>
         /// Enum name in "G" format, lowercased with the invariant culture so the URL does not
         /// depend on the current locale; DocumentOperation.CancelAmend becomes
-        /// "canceltermination"-style "cancelamend".
+        /// "cancelamend".
         /// </summary>
         internal string MakeUrl(DocumentOperation operation)
         {

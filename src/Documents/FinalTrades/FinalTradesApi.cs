@@ -117,8 +117,8 @@ namespace SELLATIX.ClientAPI.Documents.FinalTrades
 	}
 
 	/// <summary>
-	/// Id is the file GUID that the byte download overload uses; Url is returned but is not read in
-	/// the shown code.
+	/// Id is the file GUID that the byte download overload uses; Url is returned but is not read by
+	/// this library.
 	/// </summary>
 	public class GetFileLinkResponse: Response
 	{
