@@ -77,9 +77,9 @@ namespace SELLATIX.ClientAPI {
 
                 // Later entries overwrite earlier ones, so with duplicate codes the last type
                 // found wins.
-                foreach(var kvp in attributedTypesQuery) {
-                    TypeByCode[kvp.code] = kvp.type;
-                    CodeByType[kvp.type] = kvp.code;
+                foreach(var entry in attributedTypesQuery) {
+                    TypeByCode[entry.code] = entry.type;
+                    CodeByType[entry.type] = entry.code;
                 }
             }
         }

@@ -330,7 +330,7 @@ namespace SELLATIX.ClientAPI
             // The feed reports a rejected refresh token only through the exception message, so
             // this exact text marks the sign-in as lost before handlers run. The feed state is
             // left for the feed to set.
-            if (exception.Message == "E_INVALID_REFRESH_TOKEN")
+            if (exception.Message == ErrorCodes.E_INVALID_REFRESH_TOKEN)
                 AuthState = AuthState.Disconnected;
             FeedError?.Invoke(this, new SellatixConnectionErrorArgs(exception));
         }
@@ -352,7 +352,7 @@ namespace SELLATIX.ClientAPI
             // state returns to Disconnected and the token is dropped, so a feed failure also
             // undoes a good sign-in.
             return settings.Credential.AuthorizeAsync(httpClient, cancellationToken)
-                .Then(t1 => { authorizationToken = t1; AuthState = AuthState.Connected; return dataFeedConnection.ConnectAsync(); })
+                .Then(token => { authorizationToken = token; AuthState = AuthState.Connected; return dataFeedConnection.ConnectAsync(); })
                 .Unwrap()
                 .Catch(_ => { AuthState = AuthState.Disconnected; authorizationToken = null; });
         }

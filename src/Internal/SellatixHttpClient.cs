@@ -64,8 +64,8 @@ namespace SELLATIX.ClientAPI.Internal
 		/// </summary>
 		public Task<TResponse> PostAsync<TRequest, TResponse>(string uri, TRequest request, CancellationToken cancellationToken = default (CancellationToken), bool processErrorResponse = true, bool authorizeRequest = true) where TResponse : new()
 		{
-			var c = new ObjectContent<TRequest>(request, serializerSettings);
-			var post = new HttpRequestMessage(HttpMethod.Post, uri) { Content = c };
+			var content = new ObjectContent<TRequest>(request, serializerSettings);
+			var post = new HttpRequestMessage(HttpMethod.Post, uri) { Content = content };
 			if (authorizeRequest)
 			{
 				// The header is set on this request alone, so concurrent requests do not share it
@@ -95,7 +95,7 @@ namespace SELLATIX.ClientAPI.Internal
 							if (error != null)
 							{
 								Log.Error("POST {0} -> {1}", uri, error.ToFriendlyString());
-								if (error.ErrorCode == "E_NOT_AUTHORIZED")
+								if (error.ErrorCode == ErrorCodes.E_NOT_AUTHORIZED)
 								{
 									// Raised only for this error code, before the exception is
 									// thrown; it throws NullReferenceException if no handler is

@@ -58,7 +58,7 @@ namespace SELLATIX.ClientAPI.Internal
 		{
 			// The exception passes through unchanged; the lambda is just the identity on the
 			// result.
-			return SetupContinuation(task, e => e, onError);
+			return SetupContinuation(task, result => result, onError);
 		}
 
 		public static Task ThenCatch<T>(this Task<T> task, Action<T> action, Action<Exception> onError)

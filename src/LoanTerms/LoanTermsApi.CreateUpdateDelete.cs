@@ -95,13 +95,12 @@ namespace SELLATIX.ClientAPI.LoanTerms
         /// <summary>
         /// Updates a loan term
         /// </summary>
-        internal Task<UpdateResponse> UpdateAsync(string id, LoanTermContract marketSector, CancellationToken cancellationToken = default(CancellationToken))
+        internal Task<UpdateResponse> UpdateAsync(string id, LoanTermContract loanTerm, CancellationToken cancellationToken = default(CancellationToken))
         {
-            // The marketSector argument carries a loan term; it is sent as LoanTerm.
             return httpClient.PostAsync<UpdateRequest, UpdateResponse>("/api/loanTerm/update", new UpdateRequest
             {
                 Id           = id,
-                LoanTerm     = marketSector
+                LoanTerm     = loanTerm
             }, cancellationToken);
         }
     }

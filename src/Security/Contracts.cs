@@ -100,10 +100,10 @@ namespace SELLATIX.ClientAPI.Security
 			this.RefreshToken = refreshToken;
 		}
 
-		public OAuthRefreshTokenResponse(string error)
+		public OAuthRefreshTokenResponse(string errorCode)
 		{
 			this.Success = false;
-			this.ErrorCode = error;
+			this.ErrorCode = errorCode;
 		}
 
 		public OAuthRefreshTokenResponse()
@@ -157,10 +157,10 @@ namespace SELLATIX.ClientAPI.Security
 			this.Success = true;
 		}
 
-		public OAuthRevokeTokenResponse(string error)
+		public OAuthRevokeTokenResponse(string errorCode)
 		{
 			this.Success = false;
-			this.ErrorCode = error;
+			this.ErrorCode = errorCode;
 		}
 
 		[UsedImplicitly]
