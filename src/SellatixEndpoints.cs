@@ -13,18 +13,18 @@ namespace SELLATIX.ClientAPI
         /// Dev stand.
         /// </summary>
         [PublicAPI]
-        public static readonly SellatixEndpoint Dev = (SellatixEndpoint)"http://dev.trading.example";
+        public static readonly SellatixEndpoint Dev = "http://dev.trading.example";
 
         /// <summary>
         /// Test stand.
         /// </summary>
         [PublicAPI]
-        public static readonly SellatixEndpoint Test = (SellatixEndpoint)"http://test.trading.example";
+        public static readonly SellatixEndpoint Test = "http://test.trading.example";
 
         /// <summary>
         /// Prod stand.
         /// </summary>
         [PublicAPI]
-        public static readonly SellatixEndpoint Prod = (SellatixEndpoint)"https://trading.example";
+        public static readonly SellatixEndpoint Prod = "https://trading.example";
     }
 }

@@ -59,7 +59,8 @@ namespace SELLATIX.ClientAPI.Alerts
         [PublicAPI]
         public Task<ISubscription<AlertContract>> SubscribeAsync(ISubscriptionListener<AlertContract> listener, string ticker = null)
         {
-            return TaskExt.Then<ISubscription<AlertContract, EmptyFilterParameters>, ISubscription<AlertContract>>(feed.SubscribeAsync(listener, ticker, EmptyFilterParameters.Default), subscription => subscription);
+            return feed.SubscribeAsync(listener, ticker, EmptyFilterParameters.Default)
+                   .Then<ISubscription<AlertContract, EmptyFilterParameters>, ISubscription<AlertContract>>(subscription => subscription);
         }
 
         /// <summary>

@@ -14,7 +14,7 @@ namespace SELLATIX.ClientAPI.Security
 		/// </summary>
 		public static Task<AuthorizationToken> AuthorizeAsync(this SellatixHttpClient http, string username, string password, CancellationToken cancellationToken)
 		{
-			return http.AuthorizeAsync("password", username, password, cancellationToken);
+			return http.AuthorizeAsync(OAuthGrantTypes.Password, username, password, cancellationToken);
 		}
 
 		/// <summary>
@@ -22,7 +22,7 @@ namespace SELLATIX.ClientAPI.Security
 		/// </summary>
 		public static Task<AuthorizationToken> AuthorizeAsSystemAdminAsync(this SellatixHttpClient http, string username, string password, CancellationToken cancellationToken)
 		{
-			return http.AuthorizeAsync("syscredential", username, password, cancellationToken);
+			return http.AuthorizeAsync(OAuthGrantTypes.SystemCredentials, username, password, cancellationToken);
 		}
 
 		private static Task<AuthorizationToken> AuthorizeAsync(this SellatixHttpClient http, string grantType, string username, string password, CancellationToken cancellationToken)
